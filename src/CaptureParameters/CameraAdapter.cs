@@ -2,11 +2,10 @@ using System.Collections.Generic;
 using Brimeto.Ssi;
 using Brimeto.Ssi.DriverCommon;
 using Brimeto.Ssi.DriverProxy.Common.Bridge;
-using Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision.SsiVision;
+using static Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision.SsiVision;
 using Brimeto.Ssi.DriverProxy.Vision.Wrapper;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
-using Brimeto.Ssi.Interfaces.Vision.Imaging;
 using Brimeto.Ssi.Interfaces.Vision.Property;
 
 
@@ -25,7 +24,7 @@ namespace CaptureParameters
       }
     }
 
-    private class ImagingPropertyTypeMap : MappingTable<ImagingPropertyTypeMap, ImagingPropertyType, ImagingPropertyTypeProxy>
+    private class ImagingPropertyTypeMap : ImagingPropertyBase.ImagingPropertyTypeMap
     {
     }
 
@@ -70,7 +69,7 @@ namespace CaptureParameters
       {
         // The driver's camera info is translated back to the app enum through a reverse lookup in
         // the mapping table.
-        return (CameraInformation)CameraInformationTypeMap.Map.MapValueToKey(ProxyObject.getCameraInfo());
+        return (CameraInformation)CameraTypeMap.Map.MapValueToKey(ProxyObject.getCameraInfo());
       }
     }
 
@@ -212,20 +211,19 @@ namespace CaptureParameters
     {
       protected override void Fill()
       {
-        Add(CaptureParameterType.BRIGHTNESS, CaptureParameterTypeProxy.CPT_Brightness);
-        Add(CaptureParameterType.FRAME_RATE_MAXIMUM, CaptureParameterTypeProxy.CPT_FrameRateMaximum);
-        Add(CaptureParameterType.IMAGE_FORMAT, CaptureParameterTypeProxy.CPT_ImageFormat);
-        Add(CaptureParameterType.IMAGE_RESOLUTION, CaptureParameterTypeProxy.CPT_ImageResolution);
-        Add(CaptureParameterType.OPTICAL_ZOOM, CaptureParameterTypeProxy.CPT_OpticalZoom);
-        Add(CaptureParameterType.SHARPNESS, CaptureParameterTypeProxy.CPT_Sharpness);
-        Add(CaptureParameterType.VIDEO_DIGITAL_ZOOM, CaptureParameterTypeProxy.CPT_VideoDigitalZoom);
-        Add(CaptureParameterType.VIDEO_QUALITY, CaptureParameterTypeProxy.CPT_VideoQuality);
-        Add(CaptureParameterType.WHITE_BALANCE, CaptureParameterTypeProxy.CPT_WhiteBalance);
-        Add(CaptureParameterType.FRAME, CaptureParameterTypeProxy.CPT_Frame);
-        Add(CaptureParameterType.VIDEO_RESOLUTION, CaptureParameterTypeProxy.CPT_VideoResolution);
-        // The app-side name is PANORAMA_GRID but the driver value is the panorama overlap
-        // parameter. CreateCaptureParameter wraps it as PanoramaOverlapCaptureParameter.
-        Add(CaptureParameterType.PANORAMA_GRID, CaptureParameterTypeProxy.CPT_PanoramaOverlap);
+        Add(CaptureParameterType.Brightness, CaptureParameterTypeProxy.CPT_Brightness);
+        Add(CaptureParameterType.FrameRateMaximum, CaptureParameterTypeProxy.CPT_FrameRateMaximum);
+        Add(CaptureParameterType.ImageFormat, CaptureParameterTypeProxy.CPT_ImageFormat);
+        Add(CaptureParameterType.ImageResolution, CaptureParameterTypeProxy.CPT_ImageResolution);
+        Add(CaptureParameterType.OpticalZoom, CaptureParameterTypeProxy.CPT_OpticalZoom);
+        Add(CaptureParameterType.Sharpness, CaptureParameterTypeProxy.CPT_Sharpness);
+        Add(CaptureParameterType.VideoDigitalZoom, CaptureParameterTypeProxy.CPT_VideoDigitalZoom);
+        Add(CaptureParameterType.VideoQuality, CaptureParameterTypeProxy.CPT_VideoQuality);
+        Add(CaptureParameterType.WhiteBalance, CaptureParameterTypeProxy.CPT_WhiteBalance);
+        Add(CaptureParameterType.Frame, CaptureParameterTypeProxy.CPT_Frame);
+        Add(CaptureParameterType.VideoResolution, CaptureParameterTypeProxy.CPT_VideoResolution);
+        // CreateCaptureParameter wraps the panorama overlap as PanoramaOverlapCaptureParameter.
+        Add(CaptureParameterType.PanoramaOverlap, CaptureParameterTypeProxy.CPT_PanoramaOverlap);
       }
     }
 

@@ -75,7 +75,7 @@ namespace CaptureParameters
       // treat that as unsupported.
       switch (proxy.getFormatType())
       {
-        case ImageFormatTypeProxy.Jpeg:
+        case ImageFormatTypeProxy.IFT_Jpeg:
           return new ImageFormatJpeg(proxy);
 
         default:

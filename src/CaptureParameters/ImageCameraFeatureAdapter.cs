@@ -38,7 +38,7 @@ namespace CaptureParameters
 		/// </summary>
 		internal static ICapture WrapCapture(ICaptureProxy proxyObject)
 		{
-			if (proxyObject.getCaptureType() == CaptureTypeProxy.Capture_Image)
+			if (proxyObject.getCaptureType() == CaptureTypeProxy.CT_Image)
 			{
 				// The proxy capture is cloned so the returned ImageCapture owns its own copy
 				// rather than the object the driver handed back.

@@ -57,7 +57,7 @@ namespace CaptureParameters
         /// Each contract resolution is paired with one driver value; a value missing here cannot be
         /// listed, checked, read or set through this adapter.
         /// </summary>
-        private class ResolutionMap : MappingTable<ResolutionMap, Resolution, ResolutionProxy>
+        internal class ResolutionMap : MappingTable<ResolutionMap, Resolution, ResolutionProxy>
         {
             protected override void Fill()
             {
@@ -118,7 +118,7 @@ namespace CaptureParameters
         /// Pairs each contract white-balance type with one driver value; unmapped types cannot pass
         /// through in either direction.
         /// </summary>
-        private class WhiteBalanceMap : MappingTable<WhiteBalanceMap, WhiteBalanceType, WhiteBalanceTypeProxy>
+        internal class WhiteBalanceMap : MappingTable<WhiteBalanceMap, WhiteBalanceType, WhiteBalanceTypeProxy>
         {
             protected override void Fill()
             {

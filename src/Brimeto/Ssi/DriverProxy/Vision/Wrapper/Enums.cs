@@ -89,7 +89,8 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
     WBT_LightBulb,
     WBT_Neon,
     WBT_Cloudy,
-    WBT_AutomaticSimple
+    WBT_AutomaticSimple,
+    WBT_Manual
   }
   public enum VideoStreamModeProxy
   {

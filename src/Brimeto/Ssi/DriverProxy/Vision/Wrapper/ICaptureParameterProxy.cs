@@ -172,6 +172,14 @@ public class ICaptureParameterProxy : IDisposable {
     return ret;
   }
 
+  /// <summary>
+  /// Instance forms of the views above, as the adapters call them.
+  /// </summary>
+  public ICaptureParameterFrameProxy getCaptureParameterFrame() { return getCaptureParameterFrame(this); }
+  public ICaptureParameterFrameRateMaximumProxy getCaptureParameterFrameRateMaximum() { return getCaptureParameterFrameRateMaximum(this); }
+  public ICaptureParameterVideoResolutionProxy getCaptureParameterVideoResolution() { return getCaptureParameterVideoResolution(this); }
+  public ICaptureParameterWhiteBalanceProxy getCaptureParameterWhiteBalance() { return getCaptureParameterWhiteBalance(this); }
+
 }
 
 }

@@ -71,5 +71,15 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
     Native.IFrameDecoderProxy_CloseDecoder(swigCPtr);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
   }
+
+  /// <summary>
+  /// Decodes one encoded frame from source into destination and returns the number of bytes
+  /// written.
+  /// </summary>
+  public virtual int DecodeFrame(byte[] source, byte[] destination) {
+    int ret = Native.IFrameDecoderProxy_DecodeFrame(swigCPtr, source, (source == null) ? 0 : source.Length, destination, (destination == null) ? 0 : destination.Length);
+    if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
+    return ret;
+  }
     }
 }

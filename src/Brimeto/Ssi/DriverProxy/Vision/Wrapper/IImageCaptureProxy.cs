@@ -57,6 +57,15 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
     return ret;
   }
 
+  /// <summary>
+  /// Copies the image bytes into buffer, which must hold getStreamLength() bytes; returns the count.
+  /// </summary>
+  public virtual int getStream(byte[] buffer) {
+    int ret = Native.IImageCaptureProxy_getStream(swigCPtr, buffer);
+    if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
+    return ret;
+  }
+
   public virtual uint getWidth() {
     uint ret = Native.IImageCaptureProxy_getWidth(swigCPtr);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();

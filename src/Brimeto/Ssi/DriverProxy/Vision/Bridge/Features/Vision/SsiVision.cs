@@ -6,13 +6,10 @@ using CaptureParameters;
 using Brimeto.ContractsProxy.Bridge;
 using Brimeto.Ssi.DriverProxy.Vision.Wrapper;
 using Brimeto.Ssi.Connection;
-using Brimeto.Ssi.DriverCommon.Interfaces.Vision;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.Property;
-using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Camera;
 using Brimeto.Ssi.DriverProxy.Common.Bridge;
 using Brimeto.Ssi.Interfaces.Vision;
-using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Property;
 using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image;
 using Brimeto.Ssi.DriverProxy.Common.Wrapper;
 
@@ -237,7 +234,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision
             {
                 Add(CameraInformation.Default, CameraInformationProxy.CI_Default);
                 Add(CameraInformation.Tele, CameraInformationProxy.CI_Tele);
-                Add(CameraInformation.Primary, CameraInformationProxy.CI_Primary);
+                Add(CameraInformation.Primary, CameraInformationProxy.CI_Measure);
                 Add(CameraInformation.Overview, CameraInformationProxy.CI_Overview);
                 Add(CameraInformation.Panorama, CameraInformationProxy.CI_Panorama);
                 Add(CameraInformation.Plummet, CameraInformationProxy.CI_Plummet);

@@ -1,0 +1,8 @@
+namespace Brimeto.Ssi.Connection
+{
+    public enum ConnectionState
+    {
+        Disconnected,
+        Connected
+    }
+}

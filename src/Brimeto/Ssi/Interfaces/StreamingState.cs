@@ -1,0 +1,8 @@
+namespace Brimeto.Ssi.Interfaces
+{
+    public enum StreamingState
+    {
+        NotStreaming,
+        Streaming
+    }
+}

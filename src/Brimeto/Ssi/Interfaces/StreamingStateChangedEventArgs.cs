@@ -1,0 +1,14 @@
+using System;
+
+namespace Brimeto.Ssi.Interfaces
+{
+    public class StreamingStateChangedEventArgs : EventArgs
+    {
+        public StreamingStateChangedEventArgs(StreamingState state)
+        {
+            State = state;
+        }
+
+        public StreamingState State { get; private set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Brimeto.Ssi.Interfaces.Vision.Camera
+{
+    public enum CameraInformation
+    {
+        Default,
+        Tele,
+        Primary,
+        Overview,
+        Panorama,
+        Plummet
+    }
+}

@@ -1,0 +1,11 @@
+namespace Brimeto.Ssi.Interfaces.Vision.CaptureParameter
+{
+    public interface ICaptureParameterVideoDigitalZoom : IVideoCaptureParameter
+    {
+        int NumberOfSteps { get; }
+
+        int ZoomStep { get; set; }
+
+        double GetMagnification(int zoomStep);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brimeto.Ssi.Interfaces.Vision.CaptureParameter
+{
+    public interface ICaptureParameterVideoQuality : IVideoCaptureParameter
+    {
+        double Quality { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Brimeto.Ssi.Interfaces.Vision.Image
+{
+    public enum FlipType
+    {
+        NotFlipped,
+        HorizontalAndVertical
+    }
+}

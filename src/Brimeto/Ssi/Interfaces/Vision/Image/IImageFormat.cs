@@ -1,0 +1,7 @@
+namespace Brimeto.Ssi.Interfaces.Vision.Image
+{
+    public interface IImageFormat
+    {
+        ImageFormatType FormatType { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Brimeto.Ssi.Interfaces.Vision.Panorama
+{
+    public enum PanoramaState
+    {
+        NotRunning,
+        Running
+    }
+}

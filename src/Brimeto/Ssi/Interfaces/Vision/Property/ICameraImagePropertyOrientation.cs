@@ -1,0 +1,9 @@
+namespace Brimeto.Ssi.Interfaces.Vision.Property
+{
+    public interface ICameraImagePropertyOrientation : IImagingProperty
+    {
+        ImagingPropertyType ImagingPropertyType { get; }
+
+        string Orientation { get; }
+    }
+}
