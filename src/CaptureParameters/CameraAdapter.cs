@@ -204,7 +204,7 @@ namespace CaptureParameters
     {
       // Hard cast: a cached or built wrapper that does not implement TCameraFeature throws
       // InvalidCastException rather than returning null.
-      return (TCameraFeature)GetFeature(type);
+      return (TCameraFeature)GetFeature((CameraFeatureType)type);
     }
 
     internal class CaptureParameterTypeMap : MappingTable<CaptureParameterTypeMap, CaptureParameterType, CaptureParameterTypeProxy>

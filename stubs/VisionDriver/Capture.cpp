@@ -13,7 +13,8 @@
 #include <cstdlib>
 #include <cstring>
 #include <ctime>
-#include <deque>
+#include <map>
+#include <thread>
 
 namespace {
 
@@ -225,9 +226,11 @@ std::vector<unsigned char> encodeRgba(const std::vector<unsigned char>& rgb) {
 // ---------------------------------------------------------------------------------------------------
 // Features
 
+// Keeps the last capture of each calling thread, handed out borrowed: it stays valid until that thread
+// captures again, whatever other threads capture meanwhile.
 struct ImageFeature : CameraFeature {
   std::mutex mutex;
-  std::deque<std::unique_ptr<ImageCapture>> recent;   // the last captures, handed out borrowed
+  std::map<std::thread::id, std::unique_ptr<ImageCapture>> last;
 };
 
 struct FocusFeature : CameraFeature {};
@@ -246,9 +249,7 @@ void* captureImage(void* self, void* parameters) {
                                          settings.jpegQuality);
   if (!capture) return nullptr;
   std::lock_guard<std::mutex> lock(feature->mutex);
-  feature->recent.emplace_back(capture);
-  // A few are kept, so that a capture handed out stays valid while another thread captures.
-  if (feature->recent.size() > 3) feature->recent.pop_front();
+  feature->last[std::this_thread::get_id()].reset(capture);
   return capture;
 }
 

@@ -137,10 +137,19 @@ struct FrameParameter : CaptureParameter {
   }
 };
 
+// Held by the managed wrapper that owns it and by each parameter it is set on: a parameter keeps
+// the very object it was given, so later changes to it (JPEG quality) reach the parameter.
 struct ImageFormat : Object {
   int formatType = IFT_Jpeg;
+  std::atomic<int> holders{1};
+  ImageFormat() = default;
+  ImageFormat(const ImageFormat& other) : Object(), formatType(other.formatType) {}
   virtual ImageFormat* clone() const { return new ImageFormat(*this); }
 };
+
+void release(ImageFormat* format) {
+  if (format && --format->holders == 0) delete format;
+}
 
 struct JpegFormat : ImageFormat {
   double quality = 90;
@@ -168,12 +177,13 @@ ImageFormat* newImageFormat(int formatType, double jpegQuality) {
 
 // No format until one is set; the default format is JPEG at the camera's quality.
 struct ImageFormatParameter : CaptureParameter {
-  std::unique_ptr<ImageFormat> format;
+  ImageFormat* format = nullptr;
   std::unique_ptr<ImageFormat> defaultFormat;
+  ~ImageFormatParameter() { release(format); }
   void apply(CaptureSettings& settings) const override {
     if (!format) return;
     settings.imageFormat = format->formatType;
-    if (const JpegFormat* jpeg = dynamic_cast<const JpegFormat*>(format.get())) settings.jpegQuality = jpeg->quality;
+    if (const JpegFormat* jpeg = dynamic_cast<const JpegFormat*>(format)) settings.jpegQuality = jpeg->quality;
   }
 };
 
@@ -181,12 +191,14 @@ struct CaptureParameterVector : Object {
   std::vector<CaptureParameter*> items;   // borrowed for the call that takes the vector
 };
 
+// Neon and Manual (no gains can be given) are refused.
 const std::vector<int> whiteBalances = {WBT_Automatic, WBT_Daylight, WBT_LightBulb, WBT_Cloudy, WBT_AutomaticSimple};
 const std::vector<int> imageResolutions = {R_FiveMP, R_QXGA, R_XGA, R_XGA4TH, R_VGA, R_QVGA320x240};
 const std::vector<int> videoResolutions = {R_QVGA320x240, R_VGA, R_WVGA752x480};
 const std::vector<int> frameRates = {5, 10, 15, 20};
 const std::vector<int> streamModes = {0};   // UDP; RTP is refused
-const std::vector<int> frameTypes = {FT_Rectangle, FT_Horizon, FT_FullDome};
+// A full dome is beyond the instrument's vertical range.
+const std::vector<int> frameTypes = {FT_Rectangle, FT_Horizon};
 const int digitalZoomSteps = 4;
 
 template <class P> P* listParameter(const std::vector<int>& supported, int value, const char* name) {
@@ -228,10 +240,12 @@ CaptureParameter* newParameter(Camera* camera, int featureType, int type) {
       parameter = rangeParameter<OverlapParameter>(0, 50, settings.panoramaOverlap, "panorama overlap");
       break;
     case CPT_ImageResolution:
-      parameter = listParameter<ImageResolutionParameter>(imageResolutions, settings.imageResolution, "image resolution");
+      parameter =
+          listParameter<ImageResolutionParameter>(imageResolutions, settings.imageResolution, "image resolution");
       break;
     case CPT_VideoResolution:
-      parameter = listParameter<VideoResolutionParameter>(videoResolutions, settings.videoResolution, "video resolution");
+      parameter =
+          listParameter<VideoResolutionParameter>(videoResolutions, settings.videoResolution, "video resolution");
       break;
     case CPT_FrameRateMaximum:
       parameter = listParameter<FrameRateParameter>(frameRates, settings.frameRateMaximum, "frame rate");
@@ -798,16 +812,21 @@ EXPORT void* ICaptureParameterImageFormatProxy_createImageFormat(void* self, int
 
 EXPORT void* ICaptureParameterImageFormatProxy_getImageFormat(void* self) {
   ImageFormatParameter* parameter = need<ImageFormatParameter>(self, "not an image format parameter");
-  return parameter ? parameter->format.get() : nullptr;
+  return parameter ? parameter->format : nullptr;
 }
 
 EXPORT void ICaptureParameterImageFormatProxy_setImageFormat(void* self, void* formatHandle) {
   ImageFormatParameter* parameter = need<ImageFormatParameter>(self, "not an image format parameter");
   if (!parameter) return;
   ImageFormat* format = need<ImageFormat>(formatHandle, "not an image format");
-  if (!format || format == parameter->format.get()) return;
-  if (!contains(supportedFormats, format->formatType)) fail("image format type %d is not supported", format->formatType);
-  else parameter->format.reset(format->clone());
+  if (!format || format == parameter->format) return;
+  if (!contains(supportedFormats, format->formatType)) {
+    fail("image format type %d is not supported", format->formatType);
+    return;
+  }
+  format->holders++;
+  release(parameter->format);
+  parameter->format = format;
 }
 
 EXPORT void* ICaptureParameterImageFormatProxy_getDefaultImageFormat(void* self) {
@@ -827,8 +846,8 @@ EXPORT void* ImageFormatClone(void* self) {
 
 EXPORT void* ImageFormatGetImageFormatJpeg(void* self) { return as<JpegFormat>(self); }
 
-EXPORT void DeleteImageFormat(void* self) { delete as<ImageFormat>(self); }
-EXPORT void delete_IImageFormatJpegProxy(void* self) { delete as<ImageFormat>(self); }
+EXPORT void DeleteImageFormat(void* self) { release(as<ImageFormat>(self)); }
+EXPORT void delete_IImageFormatJpegProxy(void* self) { release(as<ImageFormat>(self)); }
 
 EXPORT double IImageFormatJpegProxy_getQuality(void* self) {
   JpegFormat* format = need<JpegFormat>(self, "not a JPEG format");

@@ -148,15 +148,16 @@ struct PanoramaFeature : CameraFeature {
     tell(stateListeners, &event);
   }
 
-  // Waits the time of one image; false when a stop came meanwhile.
-  bool waitImage() {
+  // Waits until the instrument is at an image (the time of computing a capture counts towards the time
+  // per image); false when a stop came meanwhile.
+  bool waitUntil(Clock::time_point due) {
     std::unique_lock<std::mutex> lock(stopMutex);
-    return !stopSignal.wait_for(lock, timePerImage, [this] { return stopRequested; });
+    return !stopSignal.wait_until(lock, due, [this] { return stopRequested; });
   }
 
   void run(CaptureSettings settings, int width, int height, int total) {
     Clock::time_point started = Clock::now();
-    for (int index = 0; index < total && waitImage(); ++index) {
+    for (int index = 0; index < total && waitUntil(started + index * timePerImage); ++index) {
       std::unique_ptr<ImageCapture> capture(
           computeCapture(camera, settings, width, height, settings.imageFormat, settings.jpegQuality));
       if (!capture) break;
@@ -204,8 +205,8 @@ struct PanoramaFeature : CameraFeature {
     {
       std::lock_guard<std::mutex> stopLock(stopMutex);
       stopRequested = true;
+      stopSignal.notify_all();
     }
-    stopSignal.notify_all();
     // A listener that stops from the device thread itself only asks; the thread ends on its own
     // and the next start joins it.
     if (thread.get_id() == std::this_thread::get_id()) return;

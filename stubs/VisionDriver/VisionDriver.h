@@ -31,7 +31,8 @@ enum ImagingPropertyType { IPT_SerialNumber, IPT_CameraID, IPT_Orientation, IPT_
 enum ImageFormatType { IFT_Jpeg, IFT_Bmp, IFT_RgbaPixels32NoHeader, IFT_RGB_Tiff, IFT_Raw, IFT_H264 };
 enum Resolution { R_FiveMP, R_QXGA, R_XGA, R_XGA4TH, R_XGA16TH, R_WVGA752x480, R_WVGA4TH376x240, R_WVGA16TH184x120,
   R_VGA, R_QQVGA160x120, R_QVGA320x240 };
-enum WhiteBalanceType { WBT_Automatic, WBT_Daylight, WBT_LightBulb, WBT_Neon, WBT_Cloudy, WBT_AutomaticSimple };
+enum WhiteBalanceType { WBT_Automatic, WBT_Daylight, WBT_LightBulb, WBT_Neon, WBT_Cloudy, WBT_AutomaticSimple,
+  WBT_Manual };
 enum FrameType { FT_Rectangle, FT_Horizon, FT_FullDome };
 enum CaptureType { CT_Image };
 enum StreamingState { SS_NotStreaming, SS_Streaming };
