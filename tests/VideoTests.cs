@@ -9,6 +9,7 @@ using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
 using Brimeto.Ssi.Interfaces.Vision.Image;
+using Brimeto.Ssi.Interfaces.Vision.Property;
 using Brimeto.Ssi.Interfaces.Vision.Video;
 using Xunit;
 
@@ -68,6 +69,10 @@ namespace CaptureParameters.Tests
                 Assert.Equal(Tuple.Create(320, 240), Tuple.Create(frame.Width, frame.Height));
                 Assert.Equal(Tuple.Create(320, 240), JpegSize(frame));
             }
+            // A frame is rebuilt from its datagrams, which carry no imaging properties.
+            IImageCapture rebuilt = Next(frames);
+            Assert.False(rebuilt.HasProperty(ImagingPropertyType.WhiteBalance));
+            Assert.Null(rebuilt.GetProperty(ImagingPropertyType.WhiteBalance));
 
             resolution.Resolution = Resolution.VGA640x480;
             video.EndChangeVideo(video.BeginChangeVideo(new IVideoCaptureParameter[] { resolution }, null, null));

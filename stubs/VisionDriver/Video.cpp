@@ -22,7 +22,6 @@
 #include <condition_variable>
 #include <cstring>
 #include <ctime>
-#include <map>
 #include <set>
 #include <thread>
 
@@ -64,7 +63,6 @@ struct VideoStreamingUpdateEvent : Object {
   std::shared_ptr<ImageCapture> capture;
 };
 
-using Properties = std::vector<std::shared_ptr<ImagingProperty>>;
 
 // The frame being put together from its datagrams.
 struct Reassembly {
@@ -90,12 +88,11 @@ struct VideoFeature : CameraFeature {
   std::vector<VideoUpdateListener*> updateListeners;
   std::vector<StreamingStateListener*> stateListeners;
 
-  // Device thread. Guarded by streamMutex: settings, stopRequested, sent.
+  // Device thread. Guarded by streamMutex: settings, stopRequested.
   std::mutex streamMutex;
   std::condition_variable wake;
   bool stopRequested = false;
   CaptureSettings settings;
-  std::map<uint32_t, Properties> sent;     // properties of the last frames sent, by frame number
   std::thread device;
   int sendSocket = -1;
 
@@ -129,8 +126,8 @@ void VideoFeature::endThread() {
   {
     std::lock_guard<std::mutex> lock(streamMutex);
     stopRequested = true;
+    wake.notify_all();
   }
-  wake.notify_all();
   if (device.joinable()) device.join();
   if (sendSocket >= 0) close(sendSocket);
   sendSocket = -1;
@@ -186,7 +183,6 @@ void VideoFeature::start(void* vector) {
     std::lock_guard<std::mutex> lock(streamMutex);
     settings = chosen;
     stopRequested = false;
-    sent.clear();
   }
   std::lock_guard<std::mutex> lock(gMutex);
   uint32_t stream = ++gNextStream;
@@ -255,10 +251,6 @@ void VideoFeature::run(uint32_t stream, int sock) {
     if (resolutionSize(now.videoResolution, width, height))
       capture.reset(computeCapture(camera, now, width, height, IFT_Jpeg, now.videoQuality));
     if (capture && !capture->bytes.empty()) {
-      lock.lock();
-      sent[frame] = capture->properties;
-      while (sent.size() > 16) sent.erase(sent.begin());
-      lock.unlock();
       sendFrame(sock, stream, frame, *capture, period);
       ++frame;
     }
@@ -335,12 +327,6 @@ void VideoFeature::receive(const unsigned char* data, int length) {
   r.active = false;
   r.delivered = true;
   r.lastDelivered = frame;
-  {
-    std::lock_guard<std::mutex> lock(streamMutex);
-    auto found = sent.find(frame);
-    if (found != sent.end()) capture->properties = found->second;
-    sent.erase(sent.begin(), sent.upper_bound(frame));
-  }
   VideoStreamingUpdateEvent event;
   event.capture = capture;
   for (VideoUpdateListener* listener : updateListeners)
