@@ -12,15 +12,6 @@ namespace CaptureParameters.Tests
 {
     public class PanoramaTests
     {
-        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
-
-        private static T Next<T>(BlockingCollection<T> items)
-        {
-            T item;
-            Assert.True(items.TryTake(out item, Wait), "nothing arrived in time");
-            return item;
-        }
-
         private static IPanoramicCaptureParameter[] Parameters(ICameraFeaturePanorama panorama, FrameType frameType, int overlap)
         {
             var frame = (ICaptureParameterFrame)panorama.CreateCaptureParameter(CaptureParameterType.Frame);
@@ -48,15 +39,15 @@ namespace CaptureParameters.Tests
             Assert.True(estimate.TimeEstimate.PredictedDuration > TimeSpan.Zero);
 
             panorama.EndStartPanorama(panorama.BeginStartPanorama(parameters, null));
-            Assert.Equal(PanoramaState.Running, Next(states));
+            Assert.Equal(PanoramaState.Running, Instrument.Next(states));
             for (int i = 0; i < estimate.ImagesTotal; i++)
             {
-                PanoramaUpdateEventArgs image = Next(images);
+                PanoramaUpdateEventArgs image = Instrument.Next(images);
                 Assert.Equal(i, image.ImageIndex);
                 Assert.True(((IImageCapture)image.Capture).Stream.Length > 0);
-                Assert.Equal(i + 1, Next(statuses).ImagesCompleted);
+                Assert.Equal(i + 1, Instrument.Next(statuses).ImagesCompleted);
             }
-            Assert.Equal(PanoramaState.NotRunning, Next(states));
+            Assert.Equal(PanoramaState.NotRunning, Instrument.Next(states));
             Assert.Equal(PanoramaState.NotRunning, panorama.State);
         }
 
@@ -83,11 +74,11 @@ namespace CaptureParameters.Tests
             int total = panorama.EstimatePanorama(parameters).ImagesTotal;
 
             panorama.StartPanorama(parameters);
-            Next(images);
+            Instrument.Next(images);
             panorama.EndStopPanorama(panorama.BeginStopPanorama(null));
 
-            Assert.Equal(PanoramaState.Running, Next(states));
-            Assert.Equal(PanoramaState.NotRunning, Next(states));
+            Assert.Equal(PanoramaState.Running, Instrument.Next(states));
+            Assert.Equal(PanoramaState.NotRunning, Instrument.Next(states));
             Assert.Equal(PanoramaState.NotRunning, panorama.State);
             Assert.True(images.Count + 1 < total, $"{images.Count + 1} of {total} images");
         }

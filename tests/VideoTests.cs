@@ -20,15 +20,6 @@ namespace CaptureParameters.Tests
     /// </summary>
     public class VideoTests
     {
-        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
-
-        private static T Next<T>(BlockingCollection<T> items)
-        {
-            T item;
-            Assert.True(items.TryTake(out item, Wait), "nothing arrived in time");
-            return item;
-        }
-
         /// <summary>
         /// Width and height from the JPEG's start-of-frame segment.
         /// </summary>
@@ -61,16 +52,16 @@ namespace CaptureParameters.Tests
 
             video.StartVideo(new IVideoCaptureParameter[] { resolution, frameRate });
             Assert.Equal(StreamingState.Streaming, video.VideoStreamingState);
-            Assert.Equal(StreamingState.Streaming, Next(states));
+            Assert.Equal(StreamingState.Streaming, Instrument.Next(states));
             for (int i = 0; i < 3; i++)
             {
-                IImageCapture frame = Next(frames);
+                IImageCapture frame = Instrument.Next(frames);
                 Assert.Equal(ImageFormatType.IFT_Jpg, frame.Format);
                 Assert.Equal(Tuple.Create(320, 240), Tuple.Create(frame.Width, frame.Height));
                 Assert.Equal(Tuple.Create(320, 240), JpegSize(frame));
             }
             // A frame is rebuilt from its datagrams, which carry no imaging properties.
-            IImageCapture rebuilt = Next(frames);
+            IImageCapture rebuilt = Instrument.Next(frames);
             Assert.False(rebuilt.HasProperty(ImagingPropertyType.WhiteBalance));
             Assert.Null(rebuilt.GetProperty(ImagingPropertyType.WhiteBalance));
 
@@ -79,13 +70,13 @@ namespace CaptureParameters.Tests
             IImageCapture changed;
             do
             {
-                changed = Next(frames);
+                changed = Instrument.Next(frames);
             }
             while (changed.Width == 320);
             Assert.Equal(Tuple.Create(640, 480), JpegSize(changed));
 
             video.EndStopVideo(video.BeginStopVideo(null, null));
-            Assert.Equal(StreamingState.NotStreaming, Next(states));
+            Assert.Equal(StreamingState.NotStreaming, Instrument.Next(states));
             Assert.Equal(StreamingState.NotStreaming, video.VideoStreamingState);
         }
 
@@ -110,9 +101,9 @@ namespace CaptureParameters.Tests
             video.StartVideo(new IVideoCaptureParameter[0]);
             try
             {
-                Assert.Equal("first frame", Next(reported).Message);
-                Next(frames);
-                Next(frames);
+                Assert.Equal("first frame", Instrument.Next(reported).Message);
+                Instrument.Next(frames);
+                Instrument.Next(frames);
             }
             finally
             {
