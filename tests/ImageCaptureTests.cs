@@ -14,9 +14,8 @@ namespace CaptureParameters.Tests
         private static ICaptureParameterImageFormat Jpeg(ICameraFeatureImage image, double quality)
         {
             var format = (ICaptureParameterImageFormat)image.CreateCaptureParameter(CaptureParameterType.ImageFormat);
-            var jpeg = (IImageFormatJpeg)format.CreateImageFormat(ImageFormatType.IFT_Jpg);
-            jpeg.Quality = quality;
-            format.ImageFormat = jpeg;
+            // The format that the parameter starts with is the driver's own from here on.
+            ((IImageFormatJpeg)format.ImageFormat).Quality = quality;
             return format;
         }
 
