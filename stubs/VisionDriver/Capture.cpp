@@ -36,7 +36,6 @@ struct AnglesValue : ContractValue { double horizontal = 0, vertical = 0; };    
 template <int Type, class V> struct Property : ImagingProperty {
   V value;
   explicit Property(const V& v) : value(v) { type = Type; }
-  ImagingProperty* clone() const override { return new Property(*this); }
 };
 typedef Property<IPT_CameraID, int> CameraIdProperty;
 typedef Property<IPT_Orientation, std::string> OrientationProperty;
@@ -442,11 +441,6 @@ EXPORT void* IImageCaptureProxy_getProperty(void* self, int type) {
 EXPORT int IImagingPropertyProxy_getImagingPropertyType(void* self) {
   ImagingProperty* property = need<ImagingProperty>(self, "not an imaging property");
   return property ? property->type : 0;
-}
-
-EXPORT void* IImagingPropertyProxy_clone(void* self) {
-  ImagingProperty* property = need<ImagingProperty>(self, "not an imaging property");
-  return property ? property->clone() : nullptr;
 }
 
 #define PROPERTY_DOWNCAST(Name, Type) \

@@ -322,7 +322,6 @@ EXPORT void* new_IPanoramaStateListenerProxy() { return newListener<StateListene
 EXPORT void IPanoramaStateListenerProxy_director_connect(void* self, ListenerCallback callback) {
   connectListener<StateListener>(self, callback, "panorama: not a state listener");
 }
-EXPORT void IPanoramaStateListenerProxy_onPanoramaStateChange(void*, void*) {}   // the base does nothing
 EXPORT void delete_IPanoramaStateListenerProxy(void* self) {
   deleteListener<StateListener>(self, &PanoramaFeature::stateListeners);
 }
@@ -331,7 +330,6 @@ EXPORT void* new_IPanoramaImageListenerProxy() { return newListener<ImageListene
 EXPORT void IPanoramaImageListenerProxy_director_connect(void* self, ListenerCallback callback) {
   connectListener<ImageListener>(self, callback, "panorama: not an image listener");
 }
-EXPORT void IPanoramaImageListenerProxy_onPanoramaUpdate(void*, void*) {}
 EXPORT void delete_IPanoramaImageListenerProxy(void* self) {
   deleteListener<ImageListener>(self, &PanoramaFeature::imageListeners);
 }
@@ -340,37 +338,18 @@ EXPORT void* new_IPanoramaStatusListenerProxy() { return newListener<StatusListe
 EXPORT void IPanoramaStatusListenerProxy_director_connect(void* self, ListenerCallback callback) {
   connectListener<StatusListener>(self, callback, "panorama: not a status listener");
 }
-EXPORT void IPanoramaStatusListenerProxy_onPanoramaStatusChange(void*, void*) {}
 EXPORT void delete_IPanoramaStatusListenerProxy(void* self) {
   deleteListener<StatusListener>(self, &PanoramaFeature::statusListeners);
 }
 
 // --- events (borrowed when handed to a listener, owned when made by the managed constructors) ---
 
-EXPORT void* new_PanoramaStateUpdateEventProxy(int state) {
-  if (state != Panorama_NotRunning && state != Panorama_Running) {
-    VisionDriver_raiseError("panorama: unknown panorama state");
-    return nullptr;
-  }
-  PanoramaStateUpdateEvent* event = new PanoramaStateUpdateEvent();
-  event->state = state;
-  return static_cast<Object*>(event);
-}
 EXPORT int PanoramaStateUpdateEventProxy_getState(void* self) {
   PanoramaStateUpdateEvent* event = need<PanoramaStateUpdateEvent>(self, "panorama: not a state event");
   return event ? event->state : Panorama_NotRunning;
 }
 EXPORT void delete_PanoramaStateUpdateEventProxy(void* self) { delete as<PanoramaStateUpdateEvent>(self); }
 
-EXPORT void* new_PanoramaUpdateEventProxy(void* capture, int index) {
-  Capture* source = need<Capture>(capture, "panorama: not a capture");
-  if (!source) return nullptr;
-  PanoramaUpdateEvent* event = new PanoramaUpdateEvent();
-  event->owned.reset(source->clone());             // the managed capture is not kept past the call
-  event->capture = event->owned.get();
-  event->imageIndex = index;
-  return static_cast<Object*>(event);
-}
 EXPORT void* PanoramaUpdateEventProxy_getCapture(void* self) {
   PanoramaUpdateEvent* event = need<PanoramaUpdateEvent>(self, "panorama: not an image event");
   return event ? static_cast<Object*>(event->capture) : nullptr;
@@ -381,17 +360,6 @@ EXPORT int PanoramaUpdateEventProxy_getImageIndex(void* self) {
 }
 EXPORT void delete_PanoramaUpdateEventProxy(void* self) { delete as<PanoramaUpdateEvent>(self); }
 
-EXPORT void* new_PanoramaStatusUpdateEventProxy(void* estimate) {
-  PanoramaEstimate* source = need<PanoramaEstimate>(estimate, "panorama: not an estimate");
-  if (!source) return nullptr;
-  PanoramaStatusUpdateEvent* event = new PanoramaStatusUpdateEvent();
-  event->estimate.completed = source->completed;
-  event->estimate.total = source->total;
-  event->estimate.time.elapsed = source->time.elapsed;
-  event->estimate.time.remaining = source->time.remaining;
-  event->estimate.time.predicted = source->time.predicted;
-  return static_cast<Object*>(event);
-}
 EXPORT void* PanoramaStatusUpdateEventProxy_getEstimate(void* self) {
   PanoramaStatusUpdateEvent* event = need<PanoramaStatusUpdateEvent>(self, "panorama: not a status event");
   return event ? static_cast<Object*>(&event->estimate) : nullptr;

@@ -434,19 +434,6 @@ EXPORT void ICameraFeatureVideoProxy_setCommunicator(void* self, void* communica
   f->communicator = c;
 }
 
-EXPORT void* ICameraFeatureVideoProxy_getCommunicator(void* self) {
-  VideoFeature* f = feature(self);
-  if (!f) return nullptr;
-  std::lock_guard<std::mutex> lock(gMutex);
-  return static_cast<Object*>(f->communicator);
-}
-
-// The video cameras of the stand-in carry no calibration per direction.
-EXPORT void* ICameraFeatureVideoProxy_getImageCalibration(void* self, double, double) {
-  if (feature(self)) VisionDriver_raiseError("getImageCalibration: the video camera has no image calibration");
-  return nullptr;
-}
-
 // ---- The communicator (director) ----
 
 EXPORT void* new_ICommunicatorProxy() { return static_cast<Object*>(new Communicator); }
@@ -459,21 +446,6 @@ EXPORT void ICommunicatorProxy_director_connect(void* self, int (*connect)(void*
   c->connect = connect;
   c->disconnect = disconnect;
   c->push = push;
-}
-
-// The base communicator has no transport.
-EXPORT int ICommunicatorProxy_connect(void* self) {
-  need<Communicator>(self, "ICommunicatorProxy_connect: not a communicator");
-  return 0;
-}
-
-EXPORT int ICommunicatorProxy_disconnect(void* self) {
-  need<Communicator>(self, "ICommunicatorProxy_disconnect: not a communicator");
-  return 0;
-}
-
-EXPORT void ICommunicatorProxy_pushMessage(void* self, unsigned char*, int) {
-  need<Communicator>(self, "ICommunicatorProxy_pushMessage: not a communicator");
 }
 
 // A datagram that the communicator received; datagrams of no running stream are ignored.
@@ -512,11 +484,6 @@ EXPORT void IVideoStreamingUpdateListenerProxy_director_connect(void* self, void
   l->update = update;   // right after new_, before the listener is added anywhere
 }
 
-// The base listener ignores updates.
-EXPORT void IVideoStreamingUpdateListenerProxy_videoStreamigUpdate(void* self, void*) {
-  need<VideoUpdateListener>(self, "IVideoStreamingUpdateListenerProxy_videoStreamigUpdate: not a listener");
-}
-
 EXPORT void delete_IVideoStreamingUpdateListenerProxy(void* self) {
   auto* l = as<VideoUpdateListener>(self);
   if (!l) return;
@@ -535,10 +502,6 @@ EXPORT void IStreamingStateChangedListenerProxy_director_connect(void* self, voi
   l->changed = changed;   // right after new_, before the listener is added anywhere
 }
 
-EXPORT void IStreamingStateChangedListenerProxy_onStreamingStateChanged(void* self, int) {
-  need<StreamingStateListener>(self, "IStreamingStateChangedListenerProxy_onStreamingStateChanged: not a listener");
-}
-
 EXPORT void delete_IStreamingStateChangedListenerProxy(void* self) {
   auto* l = as<StreamingStateListener>(self);
   if (!l) return;
@@ -552,15 +515,6 @@ EXPORT void delete_IStreamingStateChangedListenerProxy(void* self) {
 EXPORT void* VideoStreamingUpdateEventProxy_getImageCapture(void* self) {
   auto* e = need<VideoStreamingUpdateEvent>(self, "VideoStreamingUpdateEventProxy_getImageCapture: not a video update event");
   return e ? static_cast<Object*>(e->capture.get()) : nullptr;
-}
-
-// An event of managed code's own, holding a copy of the capture.
-EXPORT void* new_VideoStreamingUpdateEventProxy(void* imageCapture) {
-  auto* capture = need<ImageCapture>(imageCapture, "new_VideoStreamingUpdateEventProxy: not an image capture");
-  if (!capture) return nullptr;
-  auto* event = new VideoStreamingUpdateEvent;
-  event->capture = std::make_shared<ImageCapture>(*capture);
-  return static_cast<Object*>(event);
 }
 
 EXPORT void delete_VideoStreamingUpdateEventProxy(void* self) { delete as<VideoStreamingUpdateEvent>(self); }

@@ -84,7 +84,6 @@ bool settingsFrom(Camera* camera, int featureType, void* parameterVector, Captur
 
 struct ImagingProperty : Object {
   int type = 0;
-  virtual ImagingProperty* clone() const = 0;
 };
 
 struct Capture : Object {
