@@ -45,9 +45,16 @@ struct PanoramaEstimate : Object {
   TimeEstimate time;                                  // handed out borrowed
 };
 
-// The image count of a panorama with these settings; raises an error and gives -1 for an unknown
-// frame type or an overlap outside 0..99 percent.
-int imagesTotal(const Camera* camera, const CaptureSettings& settings) {
+// Where a panorama's images lie: columns across the frame's horizontal extent, rows across its vertical
+// extent, each step (degrees) one field of view less the overlap.
+struct Grid {
+  int columns = 1, rows = 1;
+  double stepH = 0, stepV = 0;
+};
+
+// The image count of a panorama with these settings, its grid laid out; raises an error and gives -1 for
+// an unknown frame type or an overlap outside 0..99 percent.
+int imagesTotal(const Camera* camera, const CaptureSettings& settings, Grid& grid) {
   double extentH, extentV, fovH, fovV;
   if (!frameExtent(settings.frameType, extentH, extentV)) {
     VisionDriver_raiseError("panorama: unknown frame type");
@@ -59,9 +66,11 @@ int imagesTotal(const Camera* camera, const CaptureSettings& settings) {
   }
   fieldOfView(camera, fovH, fovV);
   double keep = 1 - settings.panoramaOverlap / 100.0;   // the part of an image that is new
-  int columns = (int)std::ceil(extentH / (fovH * keep) - 1e-9);
-  int rows = (int)std::ceil(extentV / (fovV * keep) - 1e-9);
-  return std::max(columns, 1) * std::max(rows, 1);
+  grid.stepH = fovH * keep;
+  grid.stepV = fovV * keep;
+  grid.columns = std::max((int)std::ceil(extentH / grid.stepH - 1e-9), 1);
+  grid.rows = std::max((int)std::ceil(extentV / grid.stepV - 1e-9), 1);
+  return grid.columns * grid.rows;
 }
 
 void fillEstimate(PanoramaEstimate& estimate, int completed, int total, double elapsed) {
@@ -155,9 +164,17 @@ struct PanoramaFeature : CameraFeature {
     return !stopSignal.wait_until(lock, due, [this] { return stopRequested; });
   }
 
-  void run(CaptureSettings settings, int width, int height, int total) {
+  // Captures the images row by row, the grid centred on the telescope's starting direction.
+  void run(CaptureSettings settings, int width, int height, Grid grid) {
+    const double radiansPerDegree = 3.14159265358979323846 / 180;
+    const double startH = settings.telescopeHorizontal, startV = settings.telescopeVertical;
+    int total = grid.columns * grid.rows;
     Clock::time_point started = Clock::now();
     for (int index = 0; index < total && waitUntil(started + index * timePerImage); ++index) {
+      settings.telescopeHorizontal =
+          startH + (index % grid.columns - (grid.columns - 1) / 2.0) * grid.stepH * radiansPerDegree;
+      settings.telescopeVertical =
+          startV + (index / grid.columns - (grid.rows - 1) / 2.0) * grid.stepV * radiansPerDegree;
       std::unique_ptr<ImageCapture> capture(
           computeCapture(camera, settings, width, height, settings.imageFormat, settings.jpegQuality));
       if (!capture) break;
@@ -183,8 +200,8 @@ struct PanoramaFeature : CameraFeature {
     if (thread.joinable()) thread.join();         // the last run has ended; its thread is finishing
     CaptureSettings settings;
     if (!settingsFrom(camera, CFT_Panorama, parameterVector, settings)) return;
-    int total = imagesTotal(camera, settings);
-    if (total < 0) return;
+    Grid grid;
+    if (imagesTotal(camera, settings, grid) < 0) return;
     int width, height;
     if (!resolutionSize(settings.imageResolution, width, height)) {
       VisionDriver_raiseError("panorama: unknown image resolution");
@@ -196,7 +213,7 @@ struct PanoramaFeature : CameraFeature {
     }
     state = Panorama_Running;
     tellState(Panorama_Running);
-    thread = std::thread(&PanoramaFeature::run, this, settings, width, height, total);
+    thread = std::thread(&PanoramaFeature::run, this, settings, width, height, grid);
   }
 
   void stop() {
@@ -309,7 +326,8 @@ EXPORT void* ICameraFeaturePanoramaProxy_estimatePanorama(void* self, void* para
   if (!feature) return nullptr;
   CaptureSettings settings;
   if (!settingsFrom(feature->camera, CFT_Panorama, parameters, settings)) return nullptr;
-  int total = imagesTotal(feature->camera, settings);
+  Grid grid;
+  int total = imagesTotal(feature->camera, settings, grid);
   if (total < 0) return nullptr;
   PanoramaEstimate* estimate = new PanoramaEstimate();
   fillEstimate(*estimate, 0, total, 0);
