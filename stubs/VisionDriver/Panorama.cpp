@@ -166,7 +166,7 @@ struct PanoramaFeature : CameraFeature {
 
   // Captures the images row by row, the grid centred on the telescope's starting direction.
   void run(CaptureSettings settings, int width, int height, Grid grid) {
-    const double radiansPerDegree = 3.14159265358979323846 / 180;
+    const double radiansPerDegree = pi / 180;
     const double startH = settings.telescopeHorizontal, startV = settings.telescopeVertical;
     int total = grid.columns * grid.rows;
     Clock::time_point started = Clock::now();

@@ -54,6 +54,8 @@ template <class T> T* need(void* handle, const char* what) {
 // Width and height in pixels of a Resolution value; false for a value that is none.
 bool resolutionSize(int resolution, int& width, int& height);
 
+const double pi = 3.14159265358979323846;
+
 // The values one capture, stream or panorama uses: a camera's current settings, overridden by the
 // parameters of the call. Filled by settingsFrom (core).
 struct CaptureSettings {
