@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
 using Brimeto.Ssi.DriverProxy.Common.Bridge;
+using Brimeto.Ssi.DriverProxy.Common.Wrapper;
 using Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision;
+using Brimeto.Ssi.DriverProxy.Vision.Wrapper;
 using Brimeto.Ssi.Interfaces.Vision;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Xunit;
@@ -23,6 +26,36 @@ namespace CaptureParameters.Tests
         public static TFeature Feature<TFeature>(CameraFeatureType<TFeature> type) where TFeature : class, ICameraFeature
         {
             return Connect().GetCamera(CameraInformation.Tele).GetFeature(type);
+        }
+
+        /// <summary>
+        /// The Tele camera's feature, and the driver's camera behind it, from one connection.
+        /// </summary>
+        public static TFeature Feature<TFeature>(CameraFeatureType<TFeature> type, out ICameraProxy driverCamera) where TFeature : class, ICameraFeature
+        {
+            ProxySensor sensor = new ProxySensor();
+            sensor.Connect();
+            ISsiInterfaceProxy vision = sensor.GetInterfaceProxy(InterfaceTypeVision.Vision);
+            driverCamera = ISsiVisionProxy.getSsiVision(vision).getCamera(CameraInformationProxy.CI_Tele);
+            return new SsiVision(sensor, vision).GetCamera(CameraInformation.Tele).GetFeature(type);
+        }
+
+        /// <summary>
+        /// Whether what make returns is collected once nothing else refers to it.
+        /// </summary>
+        public static bool Collected(Func<object> make)
+        {
+            WeakReference reference = Weakly(make);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            return !reference.IsAlive;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference Weakly(Func<object> make)
+        {
+            return new WeakReference(make());
         }
 
         /// <summary>

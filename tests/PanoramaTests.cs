@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using Brimeto.Ssi;
+using Brimeto.Ssi.DriverProxy.Vision.Wrapper;
 using Brimeto.Ssi.Interfaces.Utilities.Types;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
@@ -81,6 +82,34 @@ namespace CaptureParameters.Tests
             Assert.Equal(PanoramaState.NotRunning, Instrument.Next(states));
             Assert.Equal(PanoramaState.NotRunning, panorama.State);
             Assert.True(images.Count + 1 < total, $"{images.Count + 1} of {total} images");
+        }
+
+        [Fact]
+        public void ListenersThatOverrideNothingAreNotCalledBack()
+        {
+            ICameraProxy camera;
+            ICameraFeaturePanorama panorama = Instrument.Feature(CameraFeatureType.Panoramic, out camera);
+            ICameraFeaturePanoramaProxy driver = ICameraFeatureProxy.getCameraFeaturePanorama(camera.getFeature(CameraFeatureTypeProxy.CFT_Panorama));
+            var stateListener = new IPanoramaStateListenerProxy();
+            var statusListener = new IPanoramaStatusListenerProxy();
+            driver.addPanoramaStateListener(stateListener);
+            driver.addPanoramaStatusListener(statusListener);
+            var states = new BlockingCollection<PanoramaState>();
+            panorama.PanoramaStateChanged += (sender, e) => states.Add(e.State);
+
+            panorama.StartPanorama(Parameters(panorama, FrameType.Rectangle, 0));
+
+            Assert.Equal(PanoramaState.Running, Instrument.Next(states));
+            Assert.Equal(PanoramaState.NotRunning, Instrument.Next(states));
+            stateListener.Dispose();
+            statusListener.Dispose();
+        }
+
+        [Fact]
+        public void DisposedListenersAreCollected()
+        {
+            Assert.True(Instrument.Collected(() => { var listener = new IPanoramaStateListenerProxy(); listener.Dispose(); return listener; }));
+            Assert.True(Instrument.Collected(() => { var listener = new IPanoramaStatusListenerProxy(); listener.Dispose(); return listener; }));
         }
 
         [Fact]

@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Brimeto.Ssi.Connection;
 using Brimeto.Ssi.DriverProxy.Common.Bridge;
+using Brimeto.Ssi.DriverProxy.Vision.Wrapper;
 using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
@@ -121,6 +123,58 @@ namespace CaptureParameters.Tests
                 Assert.False(new UdpCommunicator { Port = port }.Connect());
             }
             Assert.False(new UdpCommunicator { Port = 5004 }.Disconnect());
+        }
+
+        [Fact]
+        public void UdpCommunicatorReportsConnectAndDisconnect()
+        {
+            var communicator = new UdpCommunicator { Port = 0 };
+            var states = new BlockingCollection<ConnectionState>();
+            communicator.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
+
+            Assert.True(communicator.Connect());
+            Assert.Equal(ConnectionState.Connected, communicator.ConnectionState);
+            Assert.True(communicator.Disconnect());
+
+            Assert.Equal(ConnectionState.Disconnected, communicator.ConnectionState);
+            Assert.Equal(new[] { ConnectionState.Connected, ConnectionState.Disconnected }, states);
+        }
+
+        [Fact]
+        public void ListenerThatOverridesNothingIsNotCalledBack()
+        {
+            ICameraProxy camera;
+            ICameraFeatureVideo video = Instrument.Feature(CameraFeatureType.Video, out camera);
+            var listener = new IVideoStreamingUpdateListenerProxy();
+            ICameraFeatureProxy.getCameraFeatureVideo(camera.getFeature(CameraFeatureTypeProxy.CFT_Video)).addVideoStreamingUpdateListener(listener);
+            var frames = new BlockingCollection<IImageCapture>();
+            video.VideoUpdate += (sender, e) => frames.Add(e.Capture);
+
+            video.StartVideo(new IVideoCaptureParameter[0]);
+            try
+            {
+                Instrument.Next(frames);
+                Instrument.Next(frames);
+            }
+            finally
+            {
+                video.StopVideo();
+                listener.Dispose();
+            }
+        }
+
+        [Fact]
+        public void UpdateListenerIsCollectedOnceItsLastHandlerGoes()
+        {
+            Assert.True(Instrument.Collected(() =>
+            {
+                VideoStreamingUpdateListener listener = null;
+                var container = new ListenerBridgeContainer<VideoStreamingUpdateEventArgs, VideoStreamingUpdateListener>(null, added => listener = added, removed => { });
+                EventHandler<VideoStreamingUpdateEventArgs> handler = (sender, e) => { };
+                container.Add(handler);
+                container.Remove(handler);
+                return listener;
+            }));
         }
 
         [Fact]

@@ -63,7 +63,10 @@ namespace CaptureParameters
                 // StartNew never returns null, so a successful bind always yields true.
                 _receiveWork = Task.Factory.StartNew(Receive);
                 if (_receiveWork != null)
+                {
+                    ConnectionState = ConnectionState.Connected;
                     return true;
+                }
             }
             catch (Exception) { }
             return false;
@@ -95,6 +98,7 @@ namespace CaptureParameters
                 _receiveWork = null;
 
                 _udpClient = null;
+                ConnectionState = ConnectionState.Disconnected;
                 return true;
             }
             catch (Exception) { }

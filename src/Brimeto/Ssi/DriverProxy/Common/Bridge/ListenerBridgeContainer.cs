@@ -4,10 +4,10 @@ namespace Brimeto.Ssi.DriverProxy.Common.Bridge
 {
     /// <summary>
     /// Holds the handlers of one event: registers one driver listener when the first handler is added,
-    /// removes it when the last one goes, and invokes the handlers from its queue, off the driver's
-    /// callback. A handler that throws is logged and reported; later events still arrive.
+    /// removes and disposes it when the last one goes, and invokes the handlers from its queue, off the
+    /// driver's callback. A handler that throws is logged and reported; later events still arrive.
     /// </summary>
-    public class ListenerBridgeContainer<TArgs, TListener> : IEventInvokeQueue<TArgs> where TListener : class, IListenerBridge<TArgs>, new()
+    public class ListenerBridgeContainer<TArgs, TListener> : IEventInvokeQueue<TArgs> where TListener : class, IListenerBridge<TArgs>, IDisposable, new()
     {
         private readonly Action<TListener> mAddListener;
         private readonly Action<TListener> mRemoveListener;
@@ -57,6 +57,7 @@ namespace Brimeto.Ssi.DriverProxy.Common.Bridge
                 {
                     mRemoveListener(mListener);
                     mListener.EventInvokeQueue = null;
+                    mListener.Dispose();
                     mListener = null;
                 }
             }

@@ -55,10 +55,10 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
             // delete the native object twice.
             if (swigCMemOwn) {
               swigCMemOwn = false;
-              global::CaptureParameters.Native.delete_IPanoramaStateListenerProxy(this.swigCPtr);
               // This must run before swigCPtr is zeroed below, because the map entry is removed by
-              // the current native address.
+              // the current native address; and before the delete, which frees that address.
               SwigDirectorDisconnect();
+              global::CaptureParameters.Native.delete_IPanoramaStateListenerProxy(this.swigCPtr);
             }
             this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
           }
@@ -121,6 +121,9 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
 		lock (directorTargets) {
 			directorTargets.Remove(this.swigCPtr.Handle);
 		}
+        if (this.directorHandle.IsAllocated) {
+          this.directorHandle.Free();
+        }
       }
 
       /// <summary>
@@ -151,15 +154,20 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
           }
         }
 
-        return methodInfo == null ? false : typeof(IPanoramaStateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+        return methodInfo == null ? false : methodInfo.DeclaringType.IsSubclassOf(typeof(IPanoramaStateListenerProxy));
       }
 
       private static void SwigDirectorOnPanoramaStateChange(global::System.IntPtr cPtr, global::System.IntPtr panoramaStateUpdate) {
-        GCHandle target;
+        IPanoramaStateListenerProxy listener;
 		lock (directorTargets) {
-			target = directorTargets[cPtr];
-			((IPanoramaStateListenerProxy)target.Target).onPanoramaStateChange(new PanoramaStateUpdateEventProxy(panoramaStateUpdate, false));
+			GCHandle target;
+			if (!directorTargets.TryGetValue(cPtr, out target)) {
+				return;
+			}
+			listener = (IPanoramaStateListenerProxy)target.Target;
         }
+		// A listener that does not override the callback has no entry, so the call is dropped.
+		listener.onPanoramaStateChange(new PanoramaStateUpdateEventProxy(panoramaStateUpdate, false));
       }
     }
 }

@@ -55,10 +55,10 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
             // delete the native object twice.
             if (swigCMemOwn) {
               swigCMemOwn = false;
-              global::CaptureParameters.Native.delete_IPanoramaStatusListenerProxy(this.swigCPtr);
               // This must run before swigCPtr is zeroed below, because the map entry is removed by
-              // the current native address.
+              // the current native address; and before the delete, which frees that address.
               SwigDirectorDisconnect();
+              global::CaptureParameters.Native.delete_IPanoramaStatusListenerProxy(this.swigCPtr);
             }
             this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
           }
@@ -121,6 +121,9 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
 		lock (directorTargets) {
 			directorTargets.Remove(this.swigCPtr.Handle);
 		}
+        if (this.directorHandle.IsAllocated) {
+          this.directorHandle.Free();
+        }
       }
 
       /// <summary>
@@ -151,15 +154,20 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
           }
         }
 
-        return methodInfo == null ? false : typeof(IPanoramaStatusListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+        return methodInfo == null ? false : methodInfo.DeclaringType.IsSubclassOf(typeof(IPanoramaStatusListenerProxy));
       }
 
       private static void SwigDirectorOnPanoramaStatusChange(global::System.IntPtr cPtr, global::System.IntPtr panoramaStatusUpdate) {
-        GCHandle target;
+        IPanoramaStatusListenerProxy listener;
 		lock (directorTargets) {
-			target = directorTargets[cPtr];
-			((IPanoramaStatusListenerProxy)target.Target).onPanoramaStatusChange(new PanoramaStatusUpdateEventProxy(panoramaStatusUpdate, false));
+			GCHandle target;
+			if (!directorTargets.TryGetValue(cPtr, out target)) {
+				return;
+			}
+			listener = (IPanoramaStatusListenerProxy)target.Target;
         }
+		// A listener that does not override the callback has no entry, so the call is dropped.
+		listener.onPanoramaStatusChange(new PanoramaStatusUpdateEventProxy(panoramaStatusUpdate, false));
       }
     }
 }

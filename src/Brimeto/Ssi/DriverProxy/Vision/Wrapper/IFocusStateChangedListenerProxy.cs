@@ -34,12 +34,10 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
         if (swigCPtr.Handle != IntPtr.Zero) {
           if (swigCMemOwn) {
             swigCMemOwn = false;
-            // The native listener is deleted before the table entry is removed, so a callback can
-            // no longer arrive for a pointer that has left the table.
-            Native.delete_IFocusStateChangedListenerProxy(swigCPtr);
-            // The entry is removed only for owned listeners; the GCHandle itself is never freed
-            // here.
+            // The table entry is removed and the GCHandle freed, only for owned listeners, before
+            // the native listener is deleted, so a new listener at the freed address finds no entry.
             SwigReleaseGCHandle();
+            Native.delete_IFocusStateChangedListenerProxy(swigCPtr);
           }
           swigCPtr = new HandleRef(null, IntPtr.Zero);
         }
@@ -93,7 +91,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
     private void SwigDirectorConnect() {
       gch = GCHandle.Alloc(this);
       // The instance is registered only when a subclass overrides focusStateChanged; otherwise
-      // callbacks use the native implementation and need no table entry.
+      // the dispatcher drops its callbacks, as they find no table entry.
       if (SwigDerivedClassHasMethod("focusStateChanged", swigMethodTypes0)) {
         lock (swigSymbolTable) {
           swigSymbolTable.Add(swigCPtr.Handle, gch);
@@ -108,6 +106,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
       lock (swigSymbolTable) {
         swigSymbolTable.Remove(swigCPtr.Handle);
       }
+      if (gch.IsAllocated) gch.Free();
     }
 
     private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
@@ -140,19 +139,22 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 
       // A match declared on a class derived from IFocusStateChangedListenerProxy counts as an
       // override; the check requires exactly one parameter of type FocusStateChangedEventProxy.
-      return methodInfo != null && typeof(IFocusStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IFocusStateChangedListenerProxy));
     }
 
     // IFocusStateChangedListenerProxy::focusStateChanged
     public delegate void SwigDelegateIFocusStateChangedListenerProxy_0(IntPtr objPtr, IntPtr arg0);
 
     private static void SwigDirectorfocusStateChanged(IntPtr cPtr, IntPtr swigCObj) {
+      IFocusStateChangedListenerProxy listener;
       lock (swigSymbolTable) {
-        // Throws KeyNotFoundException for a pointer with no entry, that is a listener without an
-        // override or one already disposed.
-        GCHandle handle = swigSymbolTable[cPtr];
-        ((IFocusStateChangedListenerProxy)handle.Target).focusStateChanged(new FocusStateChangedEventProxy(swigCObj, false));
+        // A pointer with no entry, that is a listener without an override or one already
+        // disposed, is dropped.
+        GCHandle handle;
+        if (!swigSymbolTable.TryGetValue(cPtr, out handle)) return;
+        listener = (IFocusStateChangedListenerProxy)handle.Target;
       }
+      listener.focusStateChanged(new FocusStateChangedEventProxy(swigCObj, false));
     }
 
     /// <summary>

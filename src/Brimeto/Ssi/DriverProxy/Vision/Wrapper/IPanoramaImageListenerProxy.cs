@@ -41,9 +41,10 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
           if(this.swigCPtr.Handle != global::System.IntPtr.Zero) {
             if (swigCMemOwn) {
               swigCMemOwn = false;
-              global::CaptureParameters.Native.delete_IPanoramaImageListenerProxy(this.swigCPtr);
-              // Must run before swigCPtr is zeroed: the map entry is keyed by the native address.
+              // Must run before swigCPtr is zeroed and before the delete frees the native address:
+              // the map entry is keyed by it.
               SwigDirectorDisconnect();
+              global::CaptureParameters.Native.delete_IPanoramaImageListenerProxy(this.swigCPtr);
             }
             this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
           }

@@ -30,10 +30,10 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          Native.delete_IVideoStreamingUpdateListenerProxy(swigCPtr);
           // Runs only when this object owned the native memory, so the table entry stays in place
-          // for non-owning wrappers.
+          // for non-owning wrappers. It leaves the table before the native address is freed.
           SwigDirectorDisconnect();
+          Native.delete_IVideoStreamingUpdateListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
@@ -68,8 +68,8 @@ public IVideoStreamingUpdateListenerProxy() : this(Native.new_IVideoStreamingUpd
     // The handle keeps this object reachable from the static table, so the collector cannot
     // reclaim a listener the native side may still call.
     this.gch = GCHandle.Alloc(this);
-    // Only registered when a subclass overrides the callback; otherwise the lookup in the
-    // dispatcher would find no entry and throw.
+    // Only registered when a subclass overrides the callback; the dispatcher drops a callback
+    // that finds no entry.
     if(SwigIsMethodOverridden("videoStreamigUpdate", swigMethodTypes0))
     {
       lock (swigVideoStreamigUpdateReferences)
@@ -87,6 +87,7 @@ public IVideoStreamingUpdateListenerProxy() : this(Native.new_IVideoStreamingUpd
     {
       swigVideoStreamigUpdateReferences.Remove(swigCPtr.Handle);
     }
+    if (gch.IsAllocated) gch.Free();
   }
 
   public delegate void UpdateDispatchDelegate(IntPtr arg0, IntPtr arg1);
@@ -96,14 +97,16 @@ public IVideoStreamingUpdateListenerProxy() : this(Native.new_IVideoStreamingUpd
   /// that overrides the callback.
   /// </summary>
   private static void SwigDirectorVideoStreamigUpdate(IntPtr cPtr, IntPtr arg0) {
-    GCHandle gch;
+    IVideoStreamingUpdateListenerProxy listener;
     lock (swigVideoStreamigUpdateReferences)
     {
-      // The event wrapper does not own its native memory, so the native object is not freed when
-      // the wrapper is disposed.
-      gch = swigVideoStreamigUpdateReferences[cPtr];
-      ((IVideoStreamingUpdateListenerProxy)gch.Target).videoStreamigUpdate(new VideoStreamingUpdateEventProxy(arg0, false));
+      GCHandle gch;
+      if (!swigVideoStreamigUpdateReferences.TryGetValue(cPtr, out gch)) return;
+      listener = (IVideoStreamingUpdateListenerProxy)gch.Target;
     }
+    // The event wrapper does not own its native memory, so the native object is not freed when
+    // the wrapper is disposed.
+    listener.videoStreamigUpdate(new VideoStreamingUpdateEventProxy(arg0, false));
   }
 
   private bool SwigIsMethodOverridden(string methodName, Type[] methodTypes) {
@@ -131,9 +134,9 @@ public IVideoStreamingUpdateListenerProxy() : this(Native.new_IVideoStreamingUpd
       }
       methodInfo = null;
     }
-    // True only when a method with this name and parameter types exists and is declared on this
-    // class or a subclass.
-    return methodInfo != null && typeof(IVideoStreamingUpdateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // True only when a method with this name and parameter types exists and is declared on a
+    // subclass.
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IVideoStreamingUpdateListenerProxy));
   }
 
   static Type[] swigMethodTypes0 = new Type[] { typeof(VideoStreamingUpdateEventProxy) };

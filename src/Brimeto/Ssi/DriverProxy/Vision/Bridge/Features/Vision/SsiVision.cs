@@ -180,8 +180,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision
             bitmapFileHeader.FileType = 0x4D42;
             // Pixels start after both headers: 14 + 40 = 54 bytes.
             bitmapFileHeader.OffBits = Marshal.SizeOf(typeof(BitmapFileHeader)) + Marshal.SizeOf(typeof(BitmapInfoHeader));
-            // FileSize holds only the file header size, not the total length.
-            bitmapFileHeader.FileSize = Marshal.SizeOf(typeof(BitmapFileHeader));
+            bitmapFileHeader.FileSize = bitmapFileHeader.OffBits + width * height * 4;
             bitmapFileHeader.Reserved1 = 0;
             bitmapFileHeader.Reserved2 = 0;
             bitmapInfoHeader.BitCount = 32;
