@@ -157,7 +157,7 @@ public class VideoStreamModeVector : System.Collections.Generic.IEnumerable<Vide
 
 
   public uint size() {
-    uint ret = (uint)Native.VideoStreamModeVector_size(cPtr);
+    uint ret = Native.VideoStreamModeVector_size(cPtr);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
     return ret;
   }
@@ -165,7 +165,7 @@ public class VideoStreamModeVector : System.Collections.Generic.IEnumerable<Vide
   public VideoStreamModeProxy getitem(int index) {
     // The native side returns the mode as an integer; the cast to the enum does not check that the
     // value is defined.
-    int ret = (int)Native.VideoStreamModeVector_getitem(cPtr, index);
+    int ret = Native.VideoStreamModeVector_getitem(cPtr, index);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
     return (VideoStreamModeProxy)ret;
   }
@@ -300,14 +300,14 @@ public class WhiteBalanceTypeVector : System.Collections.Generic.IEnumerable<Whi
 
 
   public uint size() {
-    uint ret = (uint)Native.WhiteBalanceTypeVector_size(cPtr);
+    uint ret = Native.WhiteBalanceTypeVector_size(cPtr);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
     return ret;
   }
 
   public WhiteBalanceTypeProxy getitem(int index) {
     // Native integer cast to the enum without a range check.
-    int ret = (int)Native.WhiteBalanceTypeVector_getitem(cPtr, index);
+    int ret = Native.WhiteBalanceTypeVector_getitem(cPtr, index);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
     return (WhiteBalanceTypeProxy)ret;
   }

@@ -55,8 +55,7 @@ public class ICaptureParameterImageFormatProxy : IImageCaptureParameterProxy {
       return false;
     }
     // Equality compares native addresses, so two proxies around the same object are equal.
-    bool rhs = ((ICaptureParameterImageFormatProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
-    return rhs;
+    return ((ICaptureParameterImageFormatProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

@@ -47,8 +47,7 @@ public class ICaptureParameterImageResolutionProxy : IImageCaptureParameterProxy
       return false;
     }
     // Identity is the native address, not the resolution value.
-    bool rhs = ((ICaptureParameterImageResolutionProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
-    return rhs;
+    return ((ICaptureParameterImageResolutionProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

@@ -48,8 +48,7 @@ public class ICaptureParameterOpticalZoomProxy : IDisposable {
     if (!(obj is ICaptureParameterOpticalZoomProxy)) {
       return false;
     }
-    bool rhs = ((ICaptureParameterOpticalZoomProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
-    return rhs;
+    return ((ICaptureParameterOpticalZoomProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

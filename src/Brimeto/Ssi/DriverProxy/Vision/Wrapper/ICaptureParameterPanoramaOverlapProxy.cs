@@ -49,8 +49,7 @@ public class ICaptureParameterPanoramaOverlapProxy : IPanoramicCaptureParameterP
     if (!(obj is ICaptureParameterPanoramaOverlapProxy)) {
       return false;
     }
-    bool rhs = ((ICaptureParameterPanoramaOverlapProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
-    return rhs;
+    return ((ICaptureParameterPanoramaOverlapProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

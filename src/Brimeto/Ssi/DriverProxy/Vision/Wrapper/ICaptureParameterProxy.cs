@@ -57,17 +57,17 @@ public class ICaptureParameterProxy : IDisposable {
   public override int GetHashCode() {
     // Truncates the 64-bit address to int; distinct addresses can share a hash, which is allowed
     // because Equals still compares the full value.
-    return (int) ( (IntPtr) swigCPtr.Handle ).ToInt64();
+    return (int)swigCPtr.Handle.ToInt64();
   }
 
     public virtual CaptureParameterTypeProxy getType() {
     // The native error flag is checked after the call, so the returned value is discarded whenever
     // an error is pending.
-    int temp = Native.ICaptureParameterProxy_getType(swigCPtr);
+    int ret = Native.ICaptureParameterProxy_getType(swigCPtr);
     if (Native.NativeErrorState.Pending) throw Native.NativeErrorState.Retrieve();
     // Cast without range checking; an unknown native code becomes an unnamed enum value rather
     // than an exception.
-    return (CaptureParameterTypeProxy) temp;
+    return (CaptureParameterTypeProxy) ret;
   }
 
   /// <summary>

@@ -43,8 +43,7 @@ public class ICaptureParameterVideoDigitalZoomProxy : IVideoCaptureParameterProx
     if (!(obj is ICaptureParameterVideoDigitalZoomProxy)) {
       return false;
     }
-    bool rhs = ((ICaptureParameterVideoDigitalZoomProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
-    return rhs;
+    return ((ICaptureParameterVideoDigitalZoomProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

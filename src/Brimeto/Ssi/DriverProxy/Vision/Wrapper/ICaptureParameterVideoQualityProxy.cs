@@ -48,7 +48,7 @@ public class ICaptureParameterVideoQualityProxy : ICaptureParameterProxy {
   public override bool Equals(object obj) {
     ICaptureParameterVideoQualityProxy o = obj as ICaptureParameterVideoQualityProxy;
     // Equality means both wrappers point at the same native object, not that their values match.
-    return (o != null && (swigCPtr.Handle.ToInt64() == ((ICaptureParameterVideoQualityProxy)obj).swigCPtr.Handle.ToInt64()));
+    return (o != null && (swigCPtr.Handle.ToInt64() == o.swigCPtr.Handle.ToInt64()));
   }
 
   public override int GetHashCode() {

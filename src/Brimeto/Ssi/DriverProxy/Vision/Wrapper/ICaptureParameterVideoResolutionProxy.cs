@@ -43,7 +43,7 @@ public class ICaptureParameterVideoResolutionProxy : IVideoCaptureParameterProxy
 
   public override bool Equals(object obj) {
     ICaptureParameterVideoResolutionProxy o = obj as ICaptureParameterVideoResolutionProxy;
-    return (o != null && (swigCPtr.Handle.ToInt64() == ((ICaptureParameterVideoResolutionProxy)obj).swigCPtr.Handle.ToInt64()));
+    return (o != null && (swigCPtr.Handle.ToInt64() == o.swigCPtr.Handle.ToInt64()));
   }
 
   public override int GetHashCode() {

@@ -43,7 +43,7 @@ public class ICaptureParameterVideoStreamModeProxy : IVideoCaptureParameterProxy
 
   public override bool Equals(object obj) {
     ICaptureParameterVideoStreamModeProxy o = obj as ICaptureParameterVideoStreamModeProxy;
-    return (o != null && (swigCPtr.Handle.ToInt64() == ((ICaptureParameterVideoStreamModeProxy)obj).swigCPtr.Handle.ToInt64()));
+    return (o != null && (swigCPtr.Handle.ToInt64() == o.swigCPtr.Handle.ToInt64()));
   }
 
   public override int GetHashCode() {

@@ -47,7 +47,7 @@ public class ICaptureParameterWhiteBalanceProxy : global::System.IDisposable {
   public override bool Equals(object obj) {
     ICaptureParameterWhiteBalanceProxy o = obj as ICaptureParameterWhiteBalanceProxy;
     // Two wrappers are equal when they point at the same native object, whatever their ownership.
-    return (o != null && (swigCPtr.Handle.ToInt64() == ((ICaptureParameterWhiteBalanceProxy)obj).swigCPtr.Handle.ToInt64()));
+    return (o != null && (swigCPtr.Handle.ToInt64() == o.swigCPtr.Handle.ToInt64()));
   }
 
   public override int GetHashCode() {

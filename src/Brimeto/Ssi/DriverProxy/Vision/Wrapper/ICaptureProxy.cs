@@ -43,7 +43,7 @@ public class ICaptureProxy : global::System.IDisposable {
 
   public override bool Equals(object obj) {
     ICaptureProxy o = obj as ICaptureProxy;
-    return (o != null && (swigCPtr.Handle.ToInt64() == ((ICaptureProxy)obj).swigCPtr.Handle.ToInt64()));
+    return (o != null && (swigCPtr.Handle.ToInt64() == o.swigCPtr.Handle.ToInt64()));
   }
 
   public override int GetHashCode() {

@@ -66,10 +66,10 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
       bool equal = false;
       if (obj is IExposureAutomaticProxy)
       {
-        var hashCodeObject = (IExposureAutomaticProxy)obj;
+        var other = (IExposureAutomaticProxy)obj;
         // Equality compares native addresses, so two wrappers around one native object are equal
         // and any two disposed wrappers (both zero) are equal too.
-        equal = hashCodeObject.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
+        equal = other.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
       }
       return equal;
     }

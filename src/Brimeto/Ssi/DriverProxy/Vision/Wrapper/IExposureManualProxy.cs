@@ -64,10 +64,10 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
       bool equal = false;
       if (obj is IExposureManualProxy)
       {
-        var hashCodeObject = (IExposureManualProxy)obj;
+        var other = (IExposureManualProxy)obj;
         // Compares native addresses, not references; after Dispose every instance holds zero and
         // compares equal.
-        equal = hashCodeObject.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
+        equal = other.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
       }
       return equal;
     }

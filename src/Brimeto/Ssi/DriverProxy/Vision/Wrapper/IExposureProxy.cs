@@ -58,8 +58,8 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
       bool equal = false;
       if (obj is IExposureProxy)
       {
-        var hashCodeObject = (IExposureProxy)obj;
-        equal = hashCodeObject.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
+        var other = (IExposureProxy)obj;
+        equal = other.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
       }
       return equal;
     }

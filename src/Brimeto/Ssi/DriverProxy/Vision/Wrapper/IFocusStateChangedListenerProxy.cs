@@ -55,8 +55,8 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
       bool equal = false;
       if (obj is IFocusStateChangedListenerProxy)
       {
-        var hashCodeObject = (IFocusStateChangedListenerProxy)obj;
-        equal = hashCodeObject.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
+        var other = (IFocusStateChangedListenerProxy)obj;
+        equal = other.swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
       }
       return equal;
     }
@@ -145,7 +145,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
     // IFocusStateChangedListenerProxy::focusStateChanged
     public delegate void SwigDelegateIFocusStateChangedListenerProxy_0(IntPtr objPtr, IntPtr arg0);
 
-    private static void SwigDirectorfocusStateChanged(IntPtr cPtr, IntPtr swigCObj) {
+    private static void SwigDirectorfocusStateChanged(IntPtr cPtr, IntPtr focusStateChangedEvent) {
       IFocusStateChangedListenerProxy listener;
       lock (swigSymbolTable) {
         // A pointer with no entry, that is a listener without an override or one already
@@ -154,7 +154,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
         if (!swigSymbolTable.TryGetValue(cPtr, out handle)) return;
         listener = (IFocusStateChangedListenerProxy)handle.Target;
       }
-      listener.focusStateChanged(new FocusStateChangedEventProxy(swigCObj, false));
+      listener.focusStateChanged(new FocusStateChangedEventProxy(focusStateChangedEvent, false));
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 			{
 				return obj.swigCPtr;
 			}
-			return new global::System.Runtime.InteropServices.HandleRef((object) null, global::System.IntPtr.Zero);
+			return new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
 		}
 
 		~IImagingPropertyProxy()
@@ -55,11 +55,11 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 						swigCMemOwn = false;
 						global::CaptureParameters.Native.delete_IImagingPropertyProxy(this.swigCPtr);
 					}
-					this.swigCPtr = new global::System.Runtime.InteropServices.HandleRef((object) null, global::System.IntPtr.Zero);
+					this.swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
 				}
 				// This runs even when the handle was already zero, so an explicit Dispose always
 				// cancels the pending finalizer.
-				global::System.GC.SuppressFinalize((object) this);
+				global::System.GC.SuppressFinalize(this);
 			}
 		}
 
@@ -91,12 +91,12 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 		{
 			// The native error flag is read after every call, and a pending error is thrown as a
 			// managed exception instead of the returned value.
-			int b = global::CaptureParameters.Native.IImagingPropertyProxy_getImagingPropertyType(this.swigCPtr);
+			int ret = global::CaptureParameters.Native.IImagingPropertyProxy_getImagingPropertyType(this.swigCPtr);
 			if (global::CaptureParameters.Native.NativeErrorState.Pending)
 			{
 				throw global::CaptureParameters.Native.NativeErrorState.Retrieve();
 			}
-			return (ImagingPropertyTypeProxy) b;
+			return (ImagingPropertyTypeProxy) ret;
 		}
 
 		public virtual IImagingPropertyProxy clone()

@@ -57,11 +57,11 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
         if (other == null) {
           return false;
         }
-        return ((global::System.IntPtr)other.swigCPtr.Handle).ToInt64() == ((global::System.IntPtr)this.swigCPtr.Handle).ToInt64();
+        return other.swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
       }
 
       public override int GetHashCode() {
-        return (int)((global::System.IntPtr)this.swigCPtr.Handle).ToInt64();
+        return (int)this.swigCPtr.Handle.ToInt64();
       }
 
       public IPanoramaImageListenerProxy() : this(global::CaptureParameters.Native.new_IPanoramaImageListenerProxy(), true) {

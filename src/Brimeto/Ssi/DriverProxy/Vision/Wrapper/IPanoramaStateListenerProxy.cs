@@ -73,7 +73,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
       public override bool Equals(object obj) {
         bool isProxy = obj as IPanoramaStateListenerProxy  != null;
         if (isProxy) {
-          return ((global::System.IntPtr)((IPanoramaStateListenerProxy)obj).swigCPtr.Handle).ToInt64() == ((global::System.IntPtr)this.swigCPtr.Handle).ToInt64();
+          return ((IPanoramaStateListenerProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
         }
         else {
           return false;
@@ -82,7 +82,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
 
       public override int GetHashCode() {
         // On 64-bit the address is truncated to int. Equal addresses still give equal hashes.
-        return (int)((global::System.IntPtr)this.swigCPtr.Handle).ToInt64();
+        return (int)this.swigCPtr.Handle.ToInt64();
       }
 
       /// <summary>

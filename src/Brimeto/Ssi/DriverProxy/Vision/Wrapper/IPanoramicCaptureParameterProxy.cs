@@ -47,7 +47,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
              IPanoramicCaptureParameterProxy o = obj as IPanoramicCaptureParameterProxy;
             // Equality is by native address, so two wrappers over the same native object compare
             // equal.
-            if ((o == null) || (((IPanoramicCaptureParameterProxy)obj).swigCPtr.Handle.ToInt64() != this.swigCPtr.Handle.ToInt64()))
+            if ((o == null) || (o.swigCPtr.Handle.ToInt64() != this.swigCPtr.Handle.ToInt64()))
                 return false;
             return true;
         }

@@ -81,7 +81,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
         
         public override bool Equals(object obj) {
              ISsiVisionProxy o = obj as ISsiVisionProxy;
-            if ((o == null) || (((ISsiVisionProxy)obj).swigCPtr.Handle.ToInt64() != this.swigCPtr.Handle.ToInt64()))
+            if ((o == null) || (o.swigCPtr.Handle.ToInt64() != this.swigCPtr.Handle.ToInt64()))
                 return false;
             return true;
         }

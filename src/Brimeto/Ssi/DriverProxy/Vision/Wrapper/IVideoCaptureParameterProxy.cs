@@ -43,7 +43,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper {
             IVideoCaptureParameterProxy o = obj as IVideoCaptureParameterProxy;
             // Two wrappers are equal when they point at the same native address, whatever wrapper
             // instance holds it.
-            if ((o == null) || (((IVideoCaptureParameterProxy)obj).swigCPtr.Handle.ToInt64() != this.swigCPtr.Handle.ToInt64()))
+            if ((o == null) || (o.swigCPtr.Handle.ToInt64() != this.swigCPtr.Handle.ToInt64()))
                 return false;
             return true;
         }

@@ -44,7 +44,7 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
   public override bool Equals(object obj) {
     IVideoStreamingUpdateListenerProxy that = obj as IVideoStreamingUpdateListenerProxy;
     if (that == null) return false;
-    return this.swigCPtr.Handle.ToInt64() == ((IVideoStreamingUpdateListenerProxy)obj).swigCPtr.Handle.ToInt64();
+    return this.swigCPtr.Handle.ToInt64() == that.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

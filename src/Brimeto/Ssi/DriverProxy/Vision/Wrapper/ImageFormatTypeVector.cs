@@ -23,7 +23,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 			{
 				return obj.swigCPtr;
 			}
-			return new global::System.Runtime.InteropServices.HandleRef((object) null, global::System.IntPtr.Zero);
+			return new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
 		}
 
 		~ImageFormatTypeVector()
@@ -46,9 +46,9 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 						swigCMemOwn = false;
 						global::CaptureParameters.Native.delete_ImageFormatTypeVector(this.swigCPtr);
 					}
-					this.swigCPtr = new global::System.Runtime.InteropServices.HandleRef((object) null, global::System.IntPtr.Zero);
+					this.swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
 				}
-				global::System.GC.SuppressFinalize((object) this);
+				global::System.GC.SuppressFinalize(this);
 			}
 		}
 
@@ -87,12 +87,12 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 
 		public uint size()
 		{
-			uint b = global::CaptureParameters.Native.ImageFormatTypeVector_size(this.swigCPtr);
+			uint ret = global::CaptureParameters.Native.ImageFormatTypeVector_size(this.swigCPtr);
 			if (global::CaptureParameters.Native.NativeErrorState.Pending)
 			{
 				throw global::CaptureParameters.Native.NativeErrorState.Retrieve();
 			}
-			return b;
+			return ret;
 		}
 
 		/// <summary>
@@ -101,12 +101,12 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 		/// </summary>
 		public ImageFormatTypeProxy getitem(int index)
 		{
-			int b = global::CaptureParameters.Native.ImageFormatTypeVector_getitem(this.swigCPtr, index);
+			int ret = global::CaptureParameters.Native.ImageFormatTypeVector_getitem(this.swigCPtr, index);
 			if (global::CaptureParameters.Native.NativeErrorState.Pending)
 			{
 				throw global::CaptureParameters.Native.NativeErrorState.Retrieve();
 			}
-			return (ImageFormatTypeProxy) b;
+			return (ImageFormatTypeProxy) ret;
 		}
 
 		/// <summary>
@@ -169,14 +169,14 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 			/// </summary>
 			public bool MoveNext()
 			{
-				int d = this.collectionRef.Count;
-				bool e = this.currentIndex + 1 < d;
-				if (e)
+				int size = this.collectionRef.Count;
+				bool moveOkay = this.currentIndex + 1 < size;
+				if (moveOkay)
 				{
 					this.currentIndex++;
 					this.currentObject = this.collectionRef[this.currentIndex];
 				}
-				return e;
+				return moveOkay;
 			}
 
 			public void Reset()

@@ -23,7 +23,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 			{
 				return obj.swigCPtr;
 			}
-			return new global::System.Runtime.InteropServices.HandleRef((object) null, global::System.IntPtr.Zero);
+			return new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
 		}
 
 		~ImagePropertyContainerProxy()
@@ -42,9 +42,9 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 						swigCMemOwn = false;
 						global::CaptureParameters.Native.delete_ImagePropertyContainerProxy(this.swigCPtr);
 					}
-					this.swigCPtr = new global::System.Runtime.InteropServices.HandleRef((object) null, global::System.IntPtr.Zero);
+					this.swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
 				}
-				global::System.GC.SuppressFinalize((object) this);
+				global::System.GC.SuppressFinalize(this);
 			}
 		}
 
@@ -77,22 +77,22 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Wrapper
 		/// </summary>
 		public ImagingPropertyTypeVector listSupportedPropertyTypes()
 		{
-			ImagingPropertyTypeVector b = new ImagingPropertyTypeVector(global::CaptureParameters.Native.ImagePropertyContainerProxy_listSupportedPropertyTypes(this.swigCPtr), true);
+			ImagingPropertyTypeVector ret = new ImagingPropertyTypeVector(global::CaptureParameters.Native.ImagePropertyContainerProxy_listSupportedPropertyTypes(this.swigCPtr), true);
 			if (global::CaptureParameters.Native.NativeErrorState.Pending)
 			{
 				throw global::CaptureParameters.Native.NativeErrorState.Retrieve();
 			}
-			return b;
+			return ret;
 		}
 
 		public bool hasProperty(ImagingPropertyTypeProxy type)
 		{
-			bool b = global::CaptureParameters.Native.ImagePropertyContainerProxy_hasProperty(this.swigCPtr, (int) type);
+			bool ret = global::CaptureParameters.Native.ImagePropertyContainerProxy_hasProperty(this.swigCPtr, (int) type);
 			if (global::CaptureParameters.Native.NativeErrorState.Pending)
 			{
 				throw global::CaptureParameters.Native.NativeErrorState.Retrieve();
 			}
-			return b;
+			return ret;
 		}
 
 		/// <summary>

@@ -42,7 +42,7 @@ public class PanoramaStateUpdateEventProxy : IDisposable {
   public override bool Equals(object obj) {
     PanoramaStateUpdateEventProxy that = obj as PanoramaStateUpdateEventProxy;
     if (that == null) return false;
-    return this.swigCPtr.Handle.ToInt64() == ((PanoramaStateUpdateEventProxy)obj).swigCPtr.Handle.ToInt64();
+    return this.swigCPtr.Handle.ToInt64() == that.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

@@ -40,7 +40,7 @@ public class PanoramaStatusUpdateEventProxy : IDisposable {
   public override bool Equals(object obj) {
     PanoramaStatusUpdateEventProxy that = obj as PanoramaStatusUpdateEventProxy;
     if (that == null) return false;
-    return this.swigCPtr.Handle.ToInt64() == ((PanoramaStatusUpdateEventProxy)obj).swigCPtr.Handle.ToInt64();
+    return this.swigCPtr.Handle.ToInt64() == that.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {

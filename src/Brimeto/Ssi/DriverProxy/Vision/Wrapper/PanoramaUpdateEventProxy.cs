@@ -39,7 +39,7 @@ public class PanoramaUpdateEventProxy : IDisposable {
   public override bool Equals(object obj) {
     PanoramaUpdateEventProxy that = obj as PanoramaUpdateEventProxy;
     if (that == null) return false;
-    return this.swigCPtr.Handle.ToInt64() == ((PanoramaUpdateEventProxy)obj).swigCPtr.Handle.ToInt64();
+    return this.swigCPtr.Handle.ToInt64() == that.swigCPtr.Handle.ToInt64();
   }
 
   public override int GetHashCode() {
