@@ -69,7 +69,7 @@ namespace CaptureParameters
       {
         // The driver's camera info is translated back to the app enum through a reverse lookup in
         // the mapping table.
-        return (CameraInformation)CameraTypeMap.Map.MapValueToKey(ProxyObject.getCameraInfo());
+        return CameraTypeMap.Map.MapValueToKey(ProxyObject.getCameraInfo());
       }
     }
 
@@ -82,7 +82,7 @@ namespace CaptureParameters
       return (ImagingPropertyTypeMap.Map.HasValueForKey(type) && ProxyObject.hasProperty(ImagingPropertyTypeMap.Map.MapKeyToValue(type)));
     }
 
-    public bool HasTypedProperty<TImagingProprety>(ImagingPropertyType<TImagingProprety> type) where TImagingProprety : class, IImagingProperty
+    public bool HasTypedProperty<TImagingProperty>(ImagingPropertyType<TImagingProperty> type) where TImagingProperty : class, IImagingProperty
     {
       return (ImagingPropertyTypeMap.Map.HasValueForKey(type) && ProxyObject.hasProperty(ImagingPropertyTypeMap.Map.MapKeyToValue(type)));
     }
@@ -117,7 +117,7 @@ namespace CaptureParameters
     /// The "as" cast yields null when the requested type does not match the wrapper built from the
     /// proxy's reported kind.
     /// </summary>
-    public TImagingProprety GetProperty<TImagingProprety>(ImagingPropertyType<TImagingProprety> type) where TImagingProprety : class, IImagingProperty
+    public TImagingProperty GetProperty<TImagingProperty>(ImagingPropertyType<TImagingProperty> type) where TImagingProperty : class, IImagingProperty
     {
       if (ImagingPropertyTypeMap.Map.HasValueForKey(type))
       {
@@ -127,15 +127,15 @@ namespace CaptureParameters
         switch (proxyType)
         {
           case ImagingPropertyTypeProxy.IPT_CameraID:
-            return new CameraIdProperty( IImagingPropertyProxy.getCameraImagePropertyCameraId(proxy) ) as TImagingProprety;
+            return new CameraIdProperty( IImagingPropertyProxy.getCameraImagePropertyCameraId(proxy) ) as TImagingProperty;
           case ImagingPropertyTypeProxy.IPT_Orientation:
-            return new OrientationProperty( IImagingPropertyProxy.getCameraImagePropertyOrientation(proxy) ) as TImagingProprety;
+            return new OrientationProperty( IImagingPropertyProxy.getCameraImagePropertyOrientation(proxy) ) as TImagingProperty;
           default:
-            return default(TImagingProprety);
+            return default(TImagingProperty);
         }
       }
 
-      return default(TImagingProprety);
+      return default(TImagingProperty);
     }
     #endregion
 
@@ -166,9 +166,9 @@ namespace CaptureParameters
       }
 
       //get actual feature
-      ICameraFeatureProxy videoFeature = ProxyObject.getFeature(CameraFeatureTypeMap.Map.MapKeyToValue(type));
+      ICameraFeatureProxy featureProxy = ProxyObject.getFeature(CameraFeatureTypeMap.Map.MapKeyToValue(type));
 
-      if (videoFeature == null)
+      if (featureProxy == null)
       {
         return null;
       }
@@ -178,15 +178,15 @@ namespace CaptureParameters
       {
         // Video and panorama wrappers also get the sensor. The image wrapper only needs the
         // feature proxy.
-        feature = new CameraVideoFeature( _sensor, ICameraFeatureProxy.getCameraFeatureVideo(videoFeature) );
+        feature = new CameraVideoFeature( _sensor, ICameraFeatureProxy.getCameraFeatureVideo(featureProxy) );
       }
       else if (type == CameraFeatureType.Image)
       {
-        feature = new ImageCameraFeatureAdapter( ICameraFeatureProxy.getCameraFeatureImage(videoFeature) );
+        feature = new ImageCameraFeatureAdapter( ICameraFeatureProxy.getCameraFeatureImage(featureProxy) );
       }
       else if (type == CameraFeatureType.Panoramic)
       {
-        feature = new PanoramaCameraFeatureAdapter( _sensor, ICameraFeatureProxy.getCameraFeaturePanorama(videoFeature) );
+        feature = new PanoramaCameraFeatureAdapter( _sensor, ICameraFeatureProxy.getCameraFeaturePanorama(featureProxy) );
       }
       
       //add to cache
@@ -267,7 +267,7 @@ namespace CaptureParameters
       }
     }
 
-    #region IProxyOjbectHolder<ICameraProxy> implementation
+    #region IProxyObjectHolder<ICameraProxy> implementation
 
     public ICameraProxy ProxyObject { get; private set; }
 

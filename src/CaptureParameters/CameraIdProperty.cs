@@ -22,8 +22,7 @@ namespace CaptureParameters
             get 
             {
                 // The downcast is done on each read, so no value is cached between calls.
-                var tp = IImagingPropertyProxy.getCameraImagePropertyCameraId(ProxyObject);
-                return tp.getID();
+                return IImagingPropertyProxy.getCameraImagePropertyCameraId(ProxyObject).getID();
             }
         }
 

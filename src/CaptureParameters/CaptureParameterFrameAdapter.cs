@@ -75,14 +75,12 @@ namespace CaptureParameters
                         // This is very dependent on driver specific IFrameProxy capabilities
                         proxyFrame = ProxyObject.getCaptureParameterFrame().getDefaultFrame().clone();
                     }
-                                       
-                    IFrameProxy nativeFrame = proxyFrame;
 
                     // The chosen frame is written back to the driver so the driver and the cache
                     // hold the same frame.
-                    ProxyObject.getCaptureParameterFrame().setFrame(nativeFrame);
+                    ProxyObject.getCaptureParameterFrame().setFrame(proxyFrame);
 
-                    _frame = FrameBridge.MapFrame(nativeFrame);
+                    _frame = FrameBridge.MapFrame(proxyFrame);
                 }
                 return _frame;
             }
@@ -102,7 +100,7 @@ namespace CaptureParameters
 
         #endregion
 
-        #region IProxyObjectHolder<ICaptureParame
+        #region IProxyObjectHolder<ICaptureParameterProxy> Members
 
         public ICaptureParameterProxy ProxyObject { get; private set;}
         #endregion

@@ -166,7 +166,7 @@ namespace CaptureParameters
     }
 
     /// <summary>
-    /// NumberOStep
+    /// NumberOfSteps
     /// </summary>
     public int NumberOfSteps
     {
@@ -372,7 +372,7 @@ namespace CaptureParameters
     }
 
     /// <summary>
-    /// NumberOStep
+    /// NumberOfSteps
     /// </summary>
     public int NumberOfSteps
     {

@@ -58,8 +58,7 @@ namespace CaptureParameters
 																				 listSupportedFrameRates().GetEnumerator())
 			{
 				while (enumerator.MoveNext()) {
-					FrameRate rate = FrameRateMap.Map.MapValueToKey (enumerator.Current);
-					yield return rate;
+					yield return FrameRateMap.Map.MapValueToKey (enumerator.Current);
 				}
 			}
 		}
@@ -87,7 +86,7 @@ namespace CaptureParameters
 
 		#endregion
 
-		#region IProxyObjectHolder<ICaptureParame
+		#region IProxyObjectHolder<ICaptureParameterProxy> Members
 
 		public ICaptureParameterProxy ProxyObject { get; private set;}
 		#endregion

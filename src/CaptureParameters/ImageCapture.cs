@@ -60,10 +60,10 @@ namespace CaptureParameters
                 // The timestamp is converted once and cached; later reads skip the proxy.
                 if (!mTimeStamp.HasValue)
                 {
-                    long epoc = mImageCaptureProxy.getTimeStamp();
+                    long epoch = mImageCaptureProxy.getTimeStamp();
                     // The driver gives seconds since 1970-01-01, so a value of 86400 gives
                     // 1970-01-02 00:00:00.
-                    mTimeStamp = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(epoc);
+                    mTimeStamp = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(epoch);
                 }
                 return mTimeStamp.Value;
             }

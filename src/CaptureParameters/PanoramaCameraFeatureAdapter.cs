@@ -311,8 +311,7 @@ namespace CaptureParameters
 			TimeEstimateProxy timeEstimate = estimateProxy.getTimeEstimate();
 			// Completed and total image counts are passed through unchanged together with elapsed,
 			// remaining and predicted duration.
-			IPanoramaEstimate result = new PanoramaEstimate(estimateProxy.getImagesCompleted(), estimateProxy.getImagesTotal(), new TimeEstimate(TimeSpan.FromSeconds(timeEstimate.getTimeElapsed()), TimeSpan.FromSeconds(timeEstimate.getTimeRemaining()), TimeSpan.FromSeconds(timeEstimate.getPredictedDuration())));
-			return result;
+			return new PanoramaEstimate(estimateProxy.getImagesCompleted(), estimateProxy.getImagesTotal(), new TimeEstimate(TimeSpan.FromSeconds(timeEstimate.getTimeElapsed()), TimeSpan.FromSeconds(timeEstimate.getTimeRemaining()), TimeSpan.FromSeconds(timeEstimate.getPredictedDuration())));
 		}
 	}
 }

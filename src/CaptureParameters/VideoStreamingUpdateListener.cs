@@ -68,8 +68,8 @@ namespace CaptureParameters
         /// </summary>
         public override void videoStreamigUpdate(VideoStreamingUpdateEventProxy arg0)
         {
-            ImageCapture args = new ImageCapture(arg0.getImageCapture().clone());
-            mProxyVideoStreamingUpdateListenerProcessingQueue.QueueForWork(args);
+            ImageCapture capture = new ImageCapture(arg0.getImageCapture().clone());
+            mProxyVideoStreamingUpdateListenerProcessingQueue.QueueForWork(capture);
         }
     }
 }

@@ -8,11 +8,11 @@ namespace Brimeto.Ssi.Interfaces.Vision.Camera
 
         bool HasProperty(ImagingPropertyType type);
 
-        bool HasTypedProperty<TImagingProprety>(ImagingPropertyType<TImagingProprety> type) where TImagingProprety : class, IImagingProperty;
+        bool HasTypedProperty<TImagingProperty>(ImagingPropertyType<TImagingProperty> type) where TImagingProperty : class, IImagingProperty;
 
         IImagingProperty GetProperty(ImagingPropertyType type);
 
-        TImagingProprety GetProperty<TImagingProprety>(ImagingPropertyType<TImagingProprety> type) where TImagingProprety : class, IImagingProperty;
+        TImagingProperty GetProperty<TImagingProperty>(ImagingPropertyType<TImagingProperty> type) where TImagingProperty : class, IImagingProperty;
 
         bool HasFeature(CameraFeatureType type);
 

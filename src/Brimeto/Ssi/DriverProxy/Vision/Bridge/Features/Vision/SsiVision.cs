@@ -79,11 +79,11 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision
         /// </summary>
         public IEnumerable<CameraInformation> ListAvailableCameras()
         {
-            CameraInformationVector allAvailableSensors = mProxySsiVision.listAvailableCameras();
+            CameraInformationVector allAvailableCameras = mProxySsiVision.listAvailableCameras();
 
-            foreach (CameraInformationProxy sensorInfo in allAvailableSensors)
+            foreach (CameraInformationProxy cameraInfo in allAvailableCameras)
             {
-                yield return CameraTypeMap.Map.MapValueToKey(sensorInfo);
+                yield return CameraTypeMap.Map.MapValueToKey(cameraInfo);
             }
         }
 
@@ -159,7 +159,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision
                 // comparison.
                 if(memoryDecodedFrameLength == width * height * 4)
                 {
-                    returnStream = AddHeaderToMemoryIStream(width, height, mMemoryDestinationArray);
+                    returnStream = AddHeaderToMemoryStream(width, height, mMemoryDestinationArray);
                 }
                 else
                 {
@@ -173,7 +173,7 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision
         /// <summary>
         /// Builds header bytes followed by pixels in one array, so the stream holds a complete BMP.
         /// </summary>
-        private static Stream AddHeaderToMemoryIStream(int width, int height, byte[] pixels)
+        private static Stream AddHeaderToMemoryStream(int width, int height, byte[] pixels)
         {
             BitmapFileHeader bitmapFileHeader = new BitmapFileHeader();
             BitmapInfoHeader bitmapInfoHeader = new BitmapInfoHeader();
@@ -199,25 +199,23 @@ namespace Brimeto.Ssi.DriverProxy.Vision.Bridge.Features.Vision
             bitmapInfoHeader.XPelsPerMeter = 0;
             bitmapInfoHeader.YPelsPerMeter = 0;
             var headerArray = new Byte[Marshal.SizeOf(typeof(BitmapFileHeader))];
-            IntPtr headerPointer = default(IntPtr);
-            headerPointer = Marshal.AllocHGlobal(Marshal.SizeOf(bitmapFileHeader));
+            IntPtr headerPointer = Marshal.AllocHGlobal(Marshal.SizeOf(bitmapFileHeader));
             // The true flag releases any old contents at the pointer; this is harmless here
             // because the headers contain only value fields.
             Marshal.StructureToPtr(bitmapFileHeader, headerPointer, true);
             Marshal.Copy(headerPointer, headerArray, 0, headerArray.Length);
             Marshal.FreeHGlobal(headerPointer);
-            var bitmapInfoHeaderArraj = new Byte[Marshal.SizeOf(typeof(BitmapInfoHeader))];
-            IntPtr bitmapInfoHeaderPointer = default(IntPtr);
-            bitmapInfoHeaderPointer = Marshal.AllocHGlobal(Marshal.SizeOf(bitmapInfoHeader));
+            var bitmapInfoHeaderArray = new Byte[Marshal.SizeOf(typeof(BitmapInfoHeader))];
+            IntPtr bitmapInfoHeaderPointer = Marshal.AllocHGlobal(Marshal.SizeOf(bitmapInfoHeader));
             Marshal.StructureToPtr(bitmapInfoHeader, bitmapInfoHeaderPointer, true);
-            Marshal.Copy(bitmapInfoHeaderPointer, bitmapInfoHeaderArraj, 0, bitmapInfoHeaderArraj.Length);
+            Marshal.Copy(bitmapInfoHeaderPointer, bitmapInfoHeaderArray, 0, bitmapInfoHeaderArray.Length);
             Marshal.FreeHGlobal(bitmapInfoHeaderPointer);
-            var finalArray = new Byte[headerArray.Length + bitmapInfoHeaderArraj.Length + bitmapInfoHeader.SizeImage];
+            var finalArray = new Byte[headerArray.Length + bitmapInfoHeaderArray.Length + bitmapInfoHeader.SizeImage];
             Array.Copy(headerArray, 0, finalArray, 0, headerArray.Length);
-            Array.Copy(bitmapInfoHeaderArraj, 0, finalArray, headerArray.Length, bitmapInfoHeaderArraj.Length);
+            Array.Copy(bitmapInfoHeaderArray, 0, finalArray, headerArray.Length, bitmapInfoHeaderArray.Length);
             // Copies SizeImage bytes from the shared buffer, so width * height * 4 must not exceed
             // the 4 MiB buffer.
-            Array.Copy(pixels, 0, finalArray, headerArray.Length + bitmapInfoHeaderArraj.Length, bitmapInfoHeader.SizeImage);
+            Array.Copy(pixels, 0, finalArray, headerArray.Length + bitmapInfoHeaderArray.Length, bitmapInfoHeader.SizeImage);
 
             // publiclyVisible = true lets callers use GetBuffer, and the stream is read-only.
             return new MemoryStream(finalArray, 0, finalArray.Length, false, true);
