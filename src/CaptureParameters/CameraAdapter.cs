@@ -36,20 +36,20 @@ namespace CaptureParameters
     /// </summary>
     public static ICaptureParameterVector ToCaptureParameterVector(IEnumerable<ICaptureParameter> list)
     {
-      ICaptureParameterVector captureParameterBaseVector = new ICaptureParameterVector();
+      ICaptureParameterVector captureParameterVector = new ICaptureParameterVector();
       foreach (var param in list)
       {
         IProxyObjectHolder<ICaptureParameterProxy> holder = param as IProxyObjectHolder<ICaptureParameterProxy>;
         if (holder != null)
         {
-          captureParameterBaseVector.Add(holder.ProxyObject);
+          captureParameterVector.Add(holder.ProxyObject);
         }
         else
         {
           throw new SsiException("Unknown ICaptureParameter subclass");
         }
       }
-      return captureParameterBaseVector;
+      return captureParameterVector;
     }
 
 
